@@ -180,22 +180,30 @@ namespace AutoStat
 
             if (Globals.ThisAddIn.Application.Workbooks.Count == 1) //closing last worksheet
             {
-                btnSelData.Enabled = false;
-                btnDefineData.Enabled = false;
-                btnAuto.Enabled = false;
-                btnManual.Enabled = false;
-                btnTestCaus.Enabled = false;
-                btnTornado.Enabled = false;
-                btnQRpt.Enabled = false;
-                btnQRptConfig.Enabled = false;
-                btnScenario.Enabled = false;
-                btnModelCompare.Enabled = false;
-                btnDecom.Enabled = false;
-                btnDataVis.Enabled = false;
-                btnOtherTests.Enabled = false;
+                DisableDataButtons();
             }
 
 
+        }
+
+        /// <summary>
+        /// Disables every button that works on data, Select Data included.
+        /// </summary>
+        private void DisableDataButtons()
+        {
+            btnSelData.Enabled = false;
+            btnDefineData.Enabled = false;
+            btnAuto.Enabled = false;
+            btnManual.Enabled = false;
+            btnTestCaus.Enabled = false;
+            btnTornado.Enabled = false;
+            btnQRpt.Enabled = false;
+            btnQRptConfig.Enabled = false;
+            btnScenario.Enabled = false;
+            btnModelCompare.Enabled = false;
+            btnDecom.Enabled = false;
+            btnDataVis.Enabled = false;
+            btnOtherTests.Enabled = false;
         }
 
         /// <summary>
@@ -371,6 +379,35 @@ namespace AutoStat
                 if (item.Name == propertyName) { return item.Value.ToString(); }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Checks the license when the ribbon loads. Without a valid license every data button is
+        /// disabled; with one, the workbook events keep the buttons in step with the workbooks.
+        /// </summary>
+        private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
+        {
+            string errorMessage;
+            bool validLicense;
+            try
+            {
+                validLicense = ValidateLicense(out errorMessage);
+            }
+            catch (Exception)
+            {
+                validLicense = false;
+                errorMessage = "Trial/License information does not exist or is corrupted.";
+            }
+            if (!validLicense)
+            {
+                MessageBox.Show(errorMessage, "AutoStat", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DisableDataButtons();
+            }
+            SetLicenseLabels();
+
+            Globals.ThisAddIn.Application.WorkbookOpen += new Excel.AppEvents_WorkbookOpenEventHandler(Application_WorkbookOpen);
+            Globals.ThisAddIn.Application.WorkbookDeactivate += new Excel.AppEvents_WorkbookDeactivateEventHandler(Application_WorkbookDeactivate);
+            Globals.ThisAddIn.Application.WorkbookActivate += new Excel.AppEvents_WorkbookActivateEventHandler(Application_ActiveWorkbookChanged);
         }
 
         private void btnSelData_Click(object sender, RibbonControlEventArgs e)
@@ -704,6 +741,36 @@ namespace AutoStat
 
         }
 
+        public void GenerateQuickReportNew()
+        {
+            throw new NotImplementedException();
+        }
+
+        private void outputVARModelResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void outputARIMAModelResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void outputBPNNResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void outputSVRResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void outputKNNResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        {
+            throw new NotImplementedException();
+        }
+
         private void btnDataVis_Click(object sender, RibbonControlEventArgs e)
         {
             frmDecomposition popDecom = new frmDecomposition();
@@ -746,7 +813,14 @@ namespace AutoStat
         {
             frmAbout aboutFrm = new frmAbout();
             aboutFrm.Show(System.Windows.Forms.NativeWindow.FromHandle((IntPtr)(Globals.ThisAddIn.Application.Hwnd)));
-            
+            SetLicenseLabels();
+        }
+
+        /// <summary>
+        /// Shows the license type and the days left in the ribbon's labels.
+        /// </summary>
+        private void SetLicenseLabels()
+        {
             // The label text follows license state. Trial users always see the days left. Licensed
             // users see them only within the final 30 days.
             if (Globals.ThisAddIn.mValidLicense)

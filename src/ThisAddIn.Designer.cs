@@ -107,5 +107,70 @@ namespace AutoStat
         }
       
         #endregion
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
+        public ThisAddIn(global::Microsoft.Office.Tools.Excel.ApplicationFactory factory, global::System.IServiceProvider serviceProvider) :
+                base(factory, serviceProvider, "AddIn", "ThisAddIn")
+        {
+            Globals.Factory = factory;
+        }
+
+        protected override void FinishInitialization()
+        {
+            this.InternalStartup();
+            this.OnStartup();
+        }
+
+        private void InitializeCachedData()
+        {
+        }
+
+        private void InitializeControls()
+        {
+        }
+
+        private void InitializeComponents()
+        {
+        }
+
+        private void InitializeData()
+        {
+        }
+    }
+
+    internal sealed partial class Globals
+    {
+        private Globals()
+        {
+        }
+
+        private static ThisRibbonCollection _ThisRibbonCollection;
+
+        internal static ThisAddIn ThisAddIn { get; set; }
+
+        internal static global::Microsoft.Office.Tools.Excel.ApplicationFactory Factory { get; set; }
+
+        internal static ThisRibbonCollection Ribbons
+        {
+            get
+            {
+                if ((_ThisRibbonCollection == null) || (Factory.GetRibbonFactory() != _ThisRibbonCollection.Factory))
+                {
+                    _ThisRibbonCollection = new ThisRibbonCollection(Factory.GetRibbonFactory());
+                }
+                return _ThisRibbonCollection;
+            }
+        }
+    }
+
+    internal sealed partial class ThisRibbonCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase
+    {
+        internal ThisRibbonCollection(global::Microsoft.Office.Tools.Ribbon.RibbonFactory factory) :
+                base(factory)
+        {
+            Factory = factory;
+        }
+
+        internal global::Microsoft.Office.Tools.Ribbon.RibbonFactory Factory { get; private set; }
     }
 }

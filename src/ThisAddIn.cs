@@ -588,6 +588,11 @@ namespace AutoStat
             return (result);
         }
 
+        public DataTable ConvertRangeToDataTable(Excel.Range range, bool hasHeaders, bool hasTimeSeries, bool horizontal)
+        {
+            throw new NotImplementedException();
+        }
+
         #region "Error handling"
         public void ShowErrorDialog(string errmsg)
         {

@@ -873,7 +873,7 @@ namespace AutoStat
 
                 if (chkQuickReport.Checked)
                 {
-                   Globals.Ribbons.Ribbon1.GenerateQuickReportNew();
+                   Globals.Ribbons.AutoStatRibbon.GenerateQuickReportNew();
                 }
             }
             catch (Exception ex)

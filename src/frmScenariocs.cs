@@ -269,6 +269,11 @@ namespace AutoStat
             }
         }
 
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
         private void btnCancel_Click(object sender, EventArgs e)
         {
             Close();
@@ -834,7 +839,7 @@ namespace AutoStat
                 int lag = System.Convert.ToInt32(Globals.ThisAddIn.mVARLag);
                 string forecastType = Globals.ThisAddIn.mForecastType.ToLower();
                 double alpha = 0.95;
-                string outputRange = Globals.ThisAddIn.mOutputRange;
+                string outputRange = Globals.ThisAddIn.mOutputCell;
 
                 Matrix<double> m_x = Globals.ThisAddIn.mMatrix;
 
@@ -1802,7 +1807,7 @@ namespace AutoStat
             int lag = System.Convert.ToInt32(Globals.ThisAddIn.mVARLag);
             string forecastType = Globals.ThisAddIn.mForecastType.ToLower();
             double alpha = 0.95;
-            string outputRange = Globals.ThisAddIn.mOutputRange;
+            string outputRange = Globals.ThisAddIn.mOutputCell;
 
             Matrix<double> m_x = Globals.ThisAddIn.mMatrix;
 
@@ -2026,7 +2031,7 @@ namespace AutoStat
                 int lag = System.Convert.ToInt32(Globals.ThisAddIn.mVARLag);
                 string forecastType = Globals.ThisAddIn.mForecastType.ToLower();
                 double alpha = 0.95;
-                string outputRange = Globals.ThisAddIn.mOutputRange;
+                string outputRange = Globals.ThisAddIn.mOutputCell;
 
                 Matrix<double> m_x = Globals.ThisAddIn.mMatrix;
 

@@ -1,0 +1,16 @@
+using System;
+using System.Windows.Forms;
+
+namespace AutoStat
+{
+    public partial class frmDataAttributes : Form
+    {
+        public frmDataAttributes()
+        {
+            InitializeComponent();
+
+            // Placeholder: this form's controls and behaviour are not written yet.
+            throw new NotImplementedException();
+        }
+    }
+}
