@@ -19,7 +19,7 @@ namespace Microsoft.Office.Interop.Excel
         private readonly Application application;
         private readonly MenuStrip menu = new MenuStrip();
         private readonly ToolStripMenuItem windowMenu = new ToolStripMenuItem("&Window");
-        private readonly TabControl ribbonTabs = new TabControl { Dock = DockStyle.Top, Height = 120 };
+        private readonly TabControl ribbonTabs = new TabControl { Dock = DockStyle.Top, Height = 200 };
         private readonly TabControl sheetTabs = new TabControl { Dock = DockStyle.Fill, Alignment = TabAlignment.Bottom };
         private readonly List<Action> ribbonRefreshers = new List<Action>();
         private bool rebuildingSheets;
@@ -71,7 +71,7 @@ namespace Microsoft.Office.Interop.Excel
             foreach (RibbonTab tab in ribbons.SelectMany(r => r.Tabs))
             {
                 TabPage page = new TabPage();
-                FlowLayoutPanel groups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+                FlowLayoutPanel groups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = true, AutoScroll = true };
                 foreach (RibbonGroup group in tab.Groups)
                 {
                     groups.Controls.Add(MakeGroup(group));
