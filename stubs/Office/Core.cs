@@ -26,12 +26,6 @@ namespace Microsoft.Office.Core
 
         public object Value { get; set; }
 
-        public void Delete()
-        {
-            Parent.items.Remove(this);
-        }
-
-        internal DocumentProperties Parent { get; set; }
     }
 
     /// <summary>
@@ -40,7 +34,7 @@ namespace Microsoft.Office.Core
     /// </summary>
     public class DocumentProperties : IEnumerable
     {
-        internal readonly List<DocumentProperty> items = new List<DocumentProperty>();
+        private readonly List<DocumentProperty> items = new List<DocumentProperty>();
 
         public int Count { get { return items.Count; } }
 
@@ -68,7 +62,6 @@ namespace Microsoft.Office.Core
                 throw new ArgumentException("A document property named " + Name + " exists already.");
             }
             DocumentProperty p = new DocumentProperty(Name, Type is MsoDocProperties t ? t : MsoDocProperties.msoPropertyTypeString, Value);
-            p.Parent = this;
             items.Add(p);
             return p;
         }

@@ -145,16 +145,6 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// A new workbook with one empty sheet, made active.
-        /// </summary>
-        public Workbook Add()
-        {
-            Workbook wb = new Workbook(application, "Book" + (items.Count + 1));
-            wb.Worksheets.Add();
-            return Open(wb);
-        }
-
-        /// <summary>
         /// Opens a CSV file as a workbook with one sheet named after the file: each field becomes
         /// a number, an ISO date (yyyy-MM-dd, optionally with HH:mm) as a DateTime, or text.
         /// </summary>
@@ -234,8 +224,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public Worksheet ActiveSheet { get; internal set; }
 
-        public _Application Application { get { return application; } }
-
         public DocumentProperties CustomDocumentProperties { get; private set; }
 
         public void Activate()
@@ -306,15 +294,6 @@ namespace Microsoft.Office.Interop.Excel
             return ws;
         }
 
-        internal void Remove(Worksheet ws)
-        {
-            items.Remove(ws);
-            if (workbook.ActiveSheet == ws)
-            {
-                workbook.ActiveSheet = items.FirstOrDefault(w => w.Visible == XlSheetVisibility.xlSheetVisible);
-            }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return items.ToList().GetEnumerator();
@@ -340,13 +319,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public XlSheetVisibility Visible { get; set; }
 
-        public Workbook Parent { get { return workbook; } }
-
-        public int Index
-        {
-            get { return workbook.Worksheets.Cast<Worksheet>().ToList().IndexOf(this) + 1; }
-        }
-
         /// <summary>
         /// Every cell of the sheet: Cells[row, column], or Cells[n] counted along the rows.
         /// </summary>
@@ -356,10 +328,6 @@ namespace Microsoft.Office.Interop.Excel
         /// The whole sheet; its string indexer takes an A1 address: Range["A1:B5"].
         /// </summary>
         public Range Range { get { return Cells; } }
-
-        public Range Rows { get { return Cells.Rows; } }
-
-        public Range Columns { get { return Cells.Columns; } }
 
         /// <summary>
         /// From A1 to the last row and column that hold a value (A1 alone on an empty sheet).
@@ -396,11 +364,6 @@ namespace Microsoft.Office.Interop.Excel
         public void Activate()
         {
             workbook.ActiveSheet = this;
-        }
-
-        public void Delete()
-        {
-            workbook.Worksheets.Remove(this);
         }
 
         internal Range ParseAddress(string address)
@@ -557,28 +520,12 @@ namespace Microsoft.Office.Interop.Excel
 
         public static implicit operator CellValue(double value) { return new CellValue(value); }
 
-        public static implicit operator CellValue(DateTime value) { return new CellValue(value); }
-
-        public static implicit operator CellValue(bool value) { return new CellValue(value); }
-
-        public static explicit operator double(CellValue value) { return Convert.ToDouble(value.Inner, CultureInfo.InvariantCulture); }
-
-        public static explicit operator string(CellValue value) { return value == null ? null : value.ToString(); }
-
-        public static explicit operator DateTime(CellValue value) { return value.Inner is double d ? DateTime.FromOADate(d) : Convert.ToDateTime(value.Inner, CultureInfo.InvariantCulture); }
     }
 
     public class Font
     {
         public bool Bold { get; set; }
 
-        public bool Italic { get; set; }
-
-        public double Size { get; set; } = 11;
-
-        public string Name { get; set; } = "Calibri";
-
-        public object Color { get; set; }
     }
 
     public class Borders
@@ -586,15 +533,13 @@ namespace Microsoft.Office.Interop.Excel
         public XlLineStyle LineStyle { get; set; } = XlLineStyle.xlLineStyleNone;
 
         public object Weight { get; set; }
-
-        public object Color { get; set; }
     }
 
     /// <summary>
     /// A rectangle of cells on a worksheet, or a value on its way into a cell: the code writes
     /// Cells[r, c] = "text", which converts the text to a Range that the indexer then stores.
     /// </summary>
-    public class Range : IEnumerable
+    public class Range
     {
         private enum Kind { Cells, Rows, Columns }
 
@@ -631,11 +576,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public static implicit operator Range(DateTime value) { return new Range(value); }
 
-        public static implicit operator Range(bool value) { return new Range(value); }
-
         public Worksheet Worksheet { get { return sheet; } }
-
-        public Worksheet Parent { get { return sheet; } }
 
         public int Row { get { return row1; } }
 
@@ -669,8 +610,6 @@ namespace Microsoft.Office.Interop.Excel
         public Range Columns { get { return new Range(sheet, row1, col1, row2, col2, Kind.Columns); } }
 
         public Range EntireColumn { get { return new Range(sheet, 1, col1, Worksheet.MaxRows, col2, Kind.Columns); } }
-
-        public Range EntireRow { get { return new Range(sheet, row1, 1, row2, Worksheet.MaxColumns, Kind.Rows); } }
 
         /// <summary>
         /// The n-th row of Rows, column of Columns, or cell counted along the rows (n may run past
@@ -760,33 +699,14 @@ namespace Microsoft.Office.Interop.Excel
             set { Store(new Range(value is CellValue cv ? cv.Inner : value)); }
         }
 
-        public string Text
-        {
-            get
-            {
-                object v = Value2Raw();
-                return v == null ? "" : Convert.ToString(v, CultureInfo.CurrentCulture);
-            }
-        }
-
         public Font Font { get; } = new Font();
 
         public Borders Borders { get; } = new Borders();
 
         public object HorizontalAlignment { get; set; }
 
-        public object NumberFormat { get; set; }
-
-        public object ColumnWidth { get; set; }
-
         public object AutoFit()
         {
-            return true;
-        }
-
-        public object Select()
-        {
-            sheet.Activate();
             return true;
         }
 
@@ -794,11 +714,6 @@ namespace Microsoft.Office.Interop.Excel
         {
             sheet.ClearCells(row1, col1, row2, col2);
             return true;
-        }
-
-        public object ClearContents()
-        {
-            return Clear();
         }
 
         /// <summary>
@@ -809,30 +724,12 @@ namespace Microsoft.Office.Interop.Excel
             bool absRow = !(RowAbsolute is bool b1) || b1;
             bool absCol = !(ColumnAbsolute is bool b2) || b2;
             string first = Cell(row1, col1, absRow, absCol);
-            string address = (row1 == row2 && col1 == col2) ? first : first + ":" + Cell(row2, col2, absRow, absCol);
-            if (External is bool ext && ext)
-            {
-                address = "[" + sheet.Parent.Name + "]" + sheet.Name + "!" + address;
-            }
-            return address;
-        }
-
-        public string Address
-        {
-            get { return get_Address(); }
+            return (row1 == row2 && col1 == col2) ? first : first + ":" + Cell(row2, col2, absRow, absCol);
         }
 
         private static string Cell(int r, int c, bool absRow, bool absCol)
         {
             return (absCol ? "$" : "") + Worksheet.ColumnLetters(c) + (absRow ? "$" : "") + r.ToString(CultureInfo.InvariantCulture);
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            for (int i = 1; i <= Count; i++)
-            {
-                yield return this[i];
-            }
         }
     }
 }

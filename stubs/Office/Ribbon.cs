@@ -50,8 +50,6 @@ namespace Microsoft.Office.Tools.Ribbon
     {
         public string Name { get; set; }
 
-        public object Tag { get; set; }
-
         public void SuspendLayout() { }
 
         public void ResumeLayout(bool performLayout) { }
