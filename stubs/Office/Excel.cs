@@ -402,15 +402,11 @@ namespace Microsoft.Office.Interop.Excel
             {
                 column = column * 26 + (ch - 'A' + 1);
             }
-            // A whole column ("A:A") or a whole row ("3:3") leaves the other part open.
-            if (m.Groups[1].Length == 0)
-            {
-                column = 0;
-            }
             row = m.Groups[2].Length == 0 ? 0 : int.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture);
+            // A whole column ("A:A") or a whole row ("3:3") leaves the other part open.
             if (row == 0)
             {
-                row = cell.Length == 0 ? 1 : -1;
+                row = -1;
             }
             if (column == 0)
             {
