@@ -646,7 +646,7 @@ namespace AutoStat
 
             //for BPNN, ENter the lag for the input. Lag1 as the first index, lag2 as the second index, for only one lag, enter one number for the first index
             int[] lagVector = new int[] { 5, 2, 3 };
-            BPNN.ComputeNeuralNet out_of_sample_BPNN = new BPNN.ComputeNeuralNet(VARInput, ofsRows, null);
+            BPNN.ComputeNeuralNet out_of_sample_BPNN = new BPNN.ComputeNeuralNet(VARInput, trainRows: ofsRows);
             out_of_sample_BPNN.ForecastAhead(10);
             //------------------------------BPNN End
             //*******SVR*Start

@@ -588,9 +588,77 @@ namespace AutoStat
             return (result);
         }
 
+        /// <summary>
+        /// Converts a range into a table with one row per observation; series across rows are
+        /// turned so that each becomes a column. Column 0 is the key: the first column's dates, or
+        /// its numbers for a numeric series, or else the positions 1..N put in front. The data
+        /// columns follow, named "A", "B" and so on by their place, as LoadData names them.
+        /// Converting the input data range also sets mColumnHeaders: the key's header, then each
+        /// data column's header without commas, or its letter when there are no headers.
+        /// </summary>
         public DataTable ConvertRangeToDataTable(Excel.Range range, bool hasHeaders, bool hasTimeSeries, bool horizontal)
         {
-            throw new NotImplementedException();
+            bool isInputRange = (range == Globals.ThisAddIn.mInputDataRange);
+            bool hasKey = hasTimeSeries || (isInputRange && Globals.ThisAddIn.mHasNumericSeries);
+            int fields = horizontal ? range.Rows.Count : range.Columns.Count;
+            int observations = horizontal ? range.Columns.Count : range.Rows.Count;
+            int firstObservation = hasHeaders ? 2 : 1;
+
+            DataTable dt = new DataTable();
+            List<string> headers = new List<string>();
+
+            dt.Columns.Add("Index", hasTimeSeries ? typeof(DateTime) : typeof(double));
+            headers.Add((hasKey && hasHeaders) ? Convert.ToString(CellOf(range, 1, 1, horizontal).Value2).Replace(",", "") : "Index");
+            for (int f = (hasKey ? 2 : 1); f <= fields; f++)
+            {
+                string letter = ((char)(dt.Columns.Count + 64)).ToString();
+                dt.Columns.Add(letter, typeof(double));
+                headers.Add(hasHeaders ? Convert.ToString(CellOf(range, 1, f, horizontal).Value2).Replace(",", "") : letter);
+            }
+
+            for (int o = firstObservation; o <= observations; o++)
+            {
+                object[] row = new object[dt.Columns.Count];
+                row[0] = hasKey ? CellToValue(CellOf(range, o, 1, horizontal).Value2, hasTimeSeries) : (double)(o - firstObservation + 1);
+                for (int c = 1; c < row.Length; c++)
+                {
+                    row[c] = CellToValue(CellOf(range, o, (hasKey ? c + 1 : c), horizontal).Value2, false);
+                }
+                dt.Rows.Add(row);
+            }
+
+            if (isInputRange)
+            {
+                Globals.ThisAddIn.mColumnHeaders = headers;
+            }
+            return (dt);
+        }
+
+        /// <summary>
+        /// The cell of the given observation and field, both counted from 1 (the header included).
+        /// </summary>
+        private Excel.Range CellOf(Excel.Range range, int observation, int field, bool horizontal)
+        {
+            return horizontal ? range.Cells[field, observation] : range.Cells[observation, field];
+        }
+
+        /// <summary>
+        /// A cell's Value2 as a date or a number, or DBNull when it is empty or cannot be read.
+        /// </summary>
+        private object CellToValue(object value, bool isDate)
+        {
+            double number;
+            DateTime date;
+
+            if (value is double)
+            {
+                return isDate ? (object)DateTime.FromOADate((double)value) : value;
+            }
+            if (isDate)
+            {
+                return DateTime.TryParse(Convert.ToString(value), out date) ? (object)date : DBNull.Value;
+            }
+            return double.TryParse(Convert.ToString(value), out number) ? (object)number : DBNull.Value;
         }
 
         #region "Error handling"

@@ -148,7 +148,7 @@ namespace AutoStat
             {  alphabet = 0;
                  rangeTable = Globals.ThisAddIn.ConvertRangeToDataTable(Globals.ThisAddIn.mInputDataRange, false, false, true);
                 for (int i = 1; i <= Globals.ThisAddIn.mInputDataRange.Rows.Count; i++)
-                {  if (Globals.ThisAddIn.mInputDataRange.Cells[i][2].Value.GetType().ToString().ToLower().Contains("double") == true) 
+                {  if (Globals.ThisAddIn.mInputDataRange.Cells[2][i].Value.GetType().ToString().ToLower().Contains("double") == true) 
                     { lstData.Items.Add(((char)(alphabet + 65)).ToString());
                      alphabet = alphabet + 1;}
 
@@ -283,7 +283,7 @@ namespace AutoStat
                             break;
                         case 4:
                             txtFCastFrom.Text =
-                                (ndDate.AddMonths(4)).ToString("dd-MMM-yy hh:mm");
+                                (ndDate.AddMonths(3)).ToString("dd-MMM-yy hh:mm");
                             lblUnitsAhead.Text = "Quarters ahead.";
                             break;
                         default:
@@ -495,7 +495,7 @@ namespace AutoStat
                         break;
                     case 4:
                         Globals.ThisAddIn.mForecastHorizon =
-                        (int)(((TimeSpan)(dateFCastTo - ndDate)).TotalDays / 120);
+                        (int)(((TimeSpan)(dateFCastTo - ndDate)).TotalDays / 90);
                         break;
                 }
 
@@ -522,7 +522,7 @@ namespace AutoStat
                         dateFCastTo = ndDate.AddMonths((int)txtFreqAhead.Value);
                         break;
                     case 4:
-                        dateFCastTo = ndDate.AddMonths((int)(txtFreqAhead.Value * 4));
+                        dateFCastTo = ndDate.AddMonths((int)(txtFreqAhead.Value * 3));
                         break;
                     case 1:
                         break;
@@ -608,11 +608,11 @@ namespace AutoStat
             
                 Globals.ThisAddIn.mDtInputData = rangeTable.Copy();
                 Globals.ThisAddIn.mMtInputForecast =
-                    Globals.ThisAddIn.ConvertDtToMatrix(rangeTable, Globals.ThisAddIn.mHasTimeSeries);
+                    Globals.ThisAddIn.ConvertDtToMatrix(rangeTable, true);
 
                 // The first column of rangeTable is carried over as the first column of the
-                // forecast table. The selected series follow it, named "A", "B", and so on, in
-                // list order.
+                // forecast table. The selected series follow it, each named after its own data
+                // column ("A" for the first), as LoadData names them.
                 Globals.ThisAddIn.mDtForecastVariables.Columns.Add(rangeTable.Columns[0].ColumnName.ToString());
 
                 if (Globals.ThisAddIn.mForecastColumnHeaders == null)
@@ -627,7 +627,7 @@ namespace AutoStat
                 for (i = 0; i < lstForecast.Items.Count; i++)
                 {
                     Globals.ThisAddIn.mForecastColumnHeaders.Add(lstForecast.Items[i].ToString());
-                    Globals.ThisAddIn.mDtForecastVariables.Columns.Add(((char)(i + 65)).ToString());
+                    Globals.ThisAddIn.mDtForecastVariables.Columns.Add(((char)(Globals.ThisAddIn.mColumnHeaders.IndexOf(lstForecast.Items[i].ToString()) + 64)).ToString());
                 }
 
                 //Need to select from the rangeTable (Converted) the appropriate columns!
@@ -682,7 +682,7 @@ namespace AutoStat
                 }
 
                  Globals.ThisAddIn.mForecastOutputData = Globals.ThisAddIn.mDtForecastVariables.Copy();
-                Globals.ThisAddIn.mMatrix = Globals.ThisAddIn.ConvertDtToMatrix(Globals.ThisAddIn.mDtForecastVariables, Globals.ThisAddIn.mHasTimeSeries);
+                Globals.ThisAddIn.mMatrix = Globals.ThisAddIn.ConvertDtToMatrix(Globals.ThisAddIn.mDtForecastVariables, true);
 
                 DataTable dtExogenColNames = new DataTable();
                 if (lstExplanatory.Items.Count > 0)
@@ -703,7 +703,7 @@ namespace AutoStat
                     {
                         Globals.ThisAddIn.mExogenColumnHeaders.Add(lstExplanatory.Items[i].ToString());
 
-                        dtExogenColNames.Columns.Add(((char)(i + 65)).ToString());
+                        dtExogenColNames.Columns.Add(((char)(Globals.ThisAddIn.mColumnHeaders.IndexOf(lstExplanatory.Items[i].ToString()) + 64)).ToString());
                     }
 
                     //Need to select from the rangeTable (Converted) the appropriate columns!

@@ -19,6 +19,9 @@ namespace AutoStat.Tests
 
         public static readonly List<string> Messages = new List<string>();
 
+        // A failure inside a dialog's modal loop, reported when the test body returns.
+        private static Exception dialogFailure;
+
         public static void Run(Action body)
         {
             if (invoker == null)
@@ -40,6 +43,7 @@ namespace AutoStat.Tests
             invoker.Invoke((MethodInvoker)delegate
             {
                 Messages.Clear();
+                dialogFailure = null;
                 System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
                 closer.Tick += (s, e) => CloseMessageBoxes();
                 closer.Start();
@@ -60,10 +64,45 @@ namespace AutoStat.Tests
                     }
                 }
             });
+            failure = failure ?? dialogFailure;
             if (failure != null)
             {
                 throw new Exception(failure.Message, failure);
             }
+        }
+
+        /// <summary>
+        /// Acts on the dialog of type T once it is shown, from inside its modal loop.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            System.Windows.Forms.Timer waiter = new System.Windows.Forms.Timer { Interval = 50 };
+            waiter.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    waiter.Dispose();
+                    try
+                    {
+                        act(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        dialogFailure = ex;
+                        form.Close();
+                    }
+                }
+            };
+            waiter.Start();
+        }
+
+        /// <summary>
+        /// A form's field by name, such as one of its controls or its error provider.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(owner);
         }
 
         private static void CloseMessageBoxes()
@@ -75,6 +114,11 @@ namespace AutoStat.Tests
                     // Mono's message box draws its text itself and keeps it in a private field.
                     Messages.Add(string.Join(" ", f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .Where(fi => fi.FieldType == typeof(string)).Select(fi => (string)fi.GetValue(f))));
+                    f.Close();
+                }
+                if (f is AutoStat.frmERROR)
+                {
+                    Messages.Add(Field<TextBox>(f, "txtError").Text);
                     f.Close();
                 }
             }
