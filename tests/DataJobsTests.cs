@@ -119,18 +119,11 @@ namespace AutoStat.Tests
                 dt = addIn.ConvertRangeToDataTable(sheet.get_Range("C2:C4"), false, false, false);
                 Assert.Equal(20.0, dt.Rows[1][1]);
                 Assert.Equal("s", addIn.mColumnHeaders[1]);
-            });
-        }
 
-        [Fact]
-        public void ConvertRangeToDataTableReadsDatesAsTheKey()
-        {
-            Ui.Run(() =>
-            {
-                Start(Sample);
-                ThisAddIn addIn = Globals.ThisAddIn;
+                // Dates in the first column are the key.
+                addIn.Application.Workbooks.Open(Sample);
                 addIn.mInputDataRange = addIn.Application.ActiveSheet.get_Range("A1:D49");
-                DataTable dt = addIn.ConvertRangeToDataTable(addIn.mInputDataRange, true, true, false);
+                dt = addIn.ConvertRangeToDataTable(addIn.mInputDataRange, true, true, false);
                 Assert.Equal(DateTime.FromOADate(Cell(49, 1)), dt.Rows[47][0]);
                 Assert.Equal(Cell(49, 4), dt.Rows[47]["C"]);
             });
