@@ -366,6 +366,16 @@ namespace Microsoft.Office.Interop.Excel
             workbook.ActiveSheet = this;
         }
 
+        internal ChartObjects Charts { get; } = new ChartObjects();
+
+        /// <summary>
+        /// The sheet's embedded charts (a ChartObjects), or the Index-th one (from 1).
+        /// </summary>
+        public object ChartObjects(object Index = null)
+        {
+            return Index == null || Index == Type.Missing ? (object)Charts : Charts.Item(Index);
+        }
+
         internal Range ParseAddress(string address)
         {
             Worksheet sheet = this;

@@ -8,6 +8,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Tools.Ribbon;
+using Charting = System.Windows.Forms.DataVisualization.Charting;
 
 namespace Microsoft.Office.Interop.Excel
 {
@@ -59,6 +60,8 @@ namespace Microsoft.Office.Interop.Excel
             application.WorkbookOpen += OnWorkbookEvent;
             application.WorkbookActivate += OnWorkbookEvent;
             application.WorkbookDeactivate += OnWorkbookEvent;
+            // A modeless dialog writes when its OK is clicked: show the sheets as they are when the window is back.
+            Activated += (s, e) => RefreshView();
             RefreshView();
         }
 
@@ -184,6 +187,10 @@ namespace Microsoft.Office.Interop.Excel
                     }
                     TabPage page = new TabPage(sheet.Name) { Tag = sheet };
                     page.Controls.Add(MakeGrid(sheet));
+                    if (sheet.Charts.Count > 0)
+                    {
+                        page.Controls.Add(MakeCharts(sheet));
+                    }
                     sheetTabs.TabPages.Add(page);
                     if (sheet == wb.ActiveSheet)
                     {
@@ -225,6 +232,31 @@ namespace Microsoft.Office.Interop.Excel
             grid.CellFormatting += (s, e) => e.CellStyle.Alignment = sheet.GetCell(e.RowIndex + 1, e.ColumnIndex + 1) is string
                 ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleRight;
             return grid;
+        }
+
+        /// <summary>
+        /// The sheet's charts, one under another with their titles, each series drawn by position.
+        /// </summary>
+        private static Control MakeCharts(Worksheet sheet)
+        {
+            FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Right, Width = 440, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
+            foreach (ChartObject item in sheet.Charts)
+            {
+                Chart chart = item.Chart;
+                panel.Controls.Add(new Label { AutoSize = true, Text = chart.HasTitle ? chart.ChartTitle.Text : "" });
+                Charting.Chart view = new Charting.Chart { Width = 410, Height = 260, BackColor = Color.White };
+                foreach (Series series in (SeriesCollection)chart.SeriesCollection())
+                {
+                    Charting.Series line = new Charting.Series { Name = series.Name, ChartType = Charting.SeriesChartType.Line, IsXValueIndexed = true };
+                    foreach (double y in series.Numbers())
+                    {
+                        line.Points.AddXY(line.Points.Count + 1, y);
+                    }
+                    view.Series.Add(line);
+                }
+                panel.Controls.Add(view);
+            }
+            return panel;
         }
 
         /// <summary>
