@@ -506,7 +506,7 @@ namespace AutoStat
             // need that, or a single series with exogenous variables.
             if ((Globals.ThisAddIn.mDependentVariables.Contains(',')) || (!Globals.ThisAddIn.mDependentVariables.Contains(',') && Globals.ThisAddIn.mHasExog))
             {
-                frmTestCausality popCausF = new frmTestCausality();
+                frmTornadoAnalysis popCausF = new frmTornadoAnalysis();
                 popCausF.Show(System.Windows.Forms.NativeWindow.FromHandle((IntPtr)(Globals.ThisAddIn.Application.Hwnd)));
             }
             else
@@ -517,7 +517,7 @@ namespace AutoStat
 
         private void btnTestBlock_Click(object sender, RibbonControlEventArgs e)
         {
-            frmTestMultivariate testMultivariateFrm = new frmTestMultivariate();
+            frmOtherTests testMultivariateFrm = new frmOtherTests();
             testMultivariateFrm.Show(System.Windows.Forms.NativeWindow.FromHandle((IntPtr)(Globals.ThisAddIn.Application.Hwnd)));
         }
 

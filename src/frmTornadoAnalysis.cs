@@ -24,11 +24,11 @@ namespace AutoStat
 
             this.Refresh();
             Globals.ThisAddIn.LoadData();
-            // Header 0 is left out of the list, in step with the input table whose first column is
-            // not a variable.
+            // Header 0 is left out of the list, and so are the variables the VAR does not hold: the
+            // list is the forecast variables, mMatrix's columns.
             for (int i = 0; i < Globals.ThisAddIn.mColumnHeaders.Count; i++)
             {
-                if (i >= 1)
+                if (i >= 1 && Globals.ThisAddIn.mForecastColumnHeaders.Contains(Globals.ThisAddIn.mColumnHeaders[i]))
                 {
                     this.lstFrom.Items.Add(Globals.ThisAddIn.mColumnHeaders[i].ToString());
                 }
@@ -130,10 +130,9 @@ namespace AutoStat
 
             var mMatrix = Globals.ThisAddIn.mMatrix;
             var X = Globals.ThisAddIn.mDtInputData.Rows.Count;
-            // Column 0 of the input table is skipped, so Y counts only the data columns; the loops
-            // below match names against Columns[1..Y] and store j - 1 as a zero-based variable
-            // index.
-            var Y = Globals.ThisAddIn.mDtInputData.Columns.Count - 1;
+            // Y counts the VAR's variables, mMatrix's columns; the loops below match names against
+            // their headers and store j - 1 as a zero-based variable index.
+            var Y = mMatrix.ColumnCount;
             var P = Globals.ThisAddIn.mVARLag;
             // Count of deterministic regressors per equation: one for "Constant" or "Trend", two
             // for "Constant & Trend", zero otherwise. With Y = 3, P = 2 and "Constant & Trend", C
@@ -175,9 +174,7 @@ namespace AutoStat
             {
                 for (int j = 1; j <= Y; j++)
                 {
-                    if(lstFrom.SelectedItems[i].ToString() == Globals.ThisAddIn.mDtInputData.Columns[j].ColumnName) {
-                        // Stays 0 when no column name matches, which silently points at the first
-                        // variable.
+                    if(lstFrom.SelectedItems[i].ToString() == Globals.ThisAddIn.mForecastColumnHeaders[j - 1]) {
                         topCntrl[i] = j - 1; break;
                     }
                 }
@@ -190,7 +187,7 @@ namespace AutoStat
             {
                 for (int j = 1; j <= Y; j++)
                 {
-                    if (lstFrom.Items[i].ToString() != lstFrom.SelectedItem.ToString() && lstFrom.Items[i].ToString() == Globals.ThisAddIn.mDtInputData.Columns[j].ColumnName)
+                    if (lstFrom.Items[i].ToString() != lstFrom.SelectedItem.ToString() && lstFrom.Items[i].ToString() == Globals.ThisAddIn.mForecastColumnHeaders[j - 1])
                     {
                         botCntrl[botIndex++] = j - 1; break;
                     }
