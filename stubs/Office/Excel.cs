@@ -317,7 +317,26 @@ namespace Microsoft.Office.Interop.Excel
 
         public string Name { get; set; }
 
-        public XlSheetVisibility Visible { get; set; }
+        private XlSheetVisibility visible;
+
+        /// <summary>
+        /// Hiding the active sheet activates the next visible one (or else the one before it), as
+        /// Excel does.
+        /// </summary>
+        public XlSheetVisibility Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                if (value != XlSheetVisibility.xlSheetVisible && workbook.ActiveSheet == this)
+                {
+                    List<Worksheet> sheets = workbook.Worksheets.Cast<Worksheet>().ToList();
+                    int at = sheets.IndexOf(this);
+                    workbook.ActiveSheet = sheets.Skip(at + 1).Concat(sheets.Take(at).Reverse()).FirstOrDefault(w => w.Visible == XlSheetVisibility.xlSheetVisible) ?? this;
+                }
+            }
+        }
 
         /// <summary>
         /// Every cell of the sheet: Cells[row, column], or Cells[n] counted along the rows.
