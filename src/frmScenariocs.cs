@@ -269,9 +269,154 @@ namespace AutoStat
             }
         }
 
+        /// <summary>
+        /// Writes the forecast periods with the base forecast and each saved scenario's forecast of
+        /// the chosen variable, and a line chart of them, at the chosen output place; with "Charts
+        /// only" the chart alone, its series holding the values themselves.
+        /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            errorProvider1.Clear();
+
+            if (rdoOutSheet.Checked == true)
+            {
+                if (txtSheetName.Text.Length == 0)
+                {
+                    errorProvider1.SetError(txtSheetName, "Please enter the name of the new worksheet !");
+                    txtSheetName.Focus();
+                    return;
+                }
+                foreach (Worksheet sheet in app.Sheets)
+                {
+                    if (sheet.Name == txtSheetName.Text.Trim())
+                    {
+                        errorProvider1.SetError(txtSheetName, "Worksheet already exists !");
+                        txtSheetName.Focus();
+                        return;
+                    }
+                }
+
+                this.txtOutCell.Text = "";
+                Globals.ThisAddIn.mOutput = "Sheet";
+                Globals.ThisAddIn.mOutputSheetName = txtSheetName.Text;
+
+                Worksheet mSheetNew = (Worksheet)app.Worksheets.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                Globals.ThisAddIn.mOutputSheet = mSheetNew;
+                Globals.ThisAddIn.mOutputSheet.Name = txtSheetName.Text;
+                Globals.ThisAddIn.mOutputRange = (Range)Globals.ThisAddIn.mOutputSheet.get_Range("A1", Type.Missing);
+            }
+            else if (rdoOutRange.Checked == true)
+            {
+                if (txtOutCell.Text.Length == 0)
+                {
+                    errorProvider1.SetError(btnRange3, "Please select the Output Cell/Range !");
+                    txtOutCell.Focus();
+                    return;
+                }
+                this.txtSheetName.Text = "";
+                Globals.ThisAddIn.mOutput = "Range";
+                Globals.ThisAddIn.mOutputCell = txtOutCell.Text;
+                // The cell is on the sheet the form opened on, where the scenario ranges are read
+                // too.
+                Globals.ThisAddIn.mOutputSheet = activeSheet;
+                Globals.ThisAddIn.mOutputRange = (Range)this.activeSheet.get_Range(txtOutCell.Text.Trim(), Type.Missing);
+            }
+
+            try
+            {
+                int horizon = Globals.ThisAddIn.mForecastHorizon;
+                string varName;
+                // Column 0 holds the base forecast, column i + 1 scenario i's.
+                double[][] forecasts = new double[lstScenarios.Items.Count + 1][];
+                if (chkOutDep.Checked)
+                {
+                    // The preview forecasts the dependent variable under every scenario. Its series
+                    // hold the history then the forecast: one per scenario in list order, then the
+                    // base forecast.
+                    btnPreview_Click(this, null);
+                    varName = cmbDependantVar.Text;
+                    forecasts[0] = chart2.Series[lstScenarios.Items.Count].Points.Skip(horizon).Select(p => p.YValues[0]).ToArray();
+                    for (int i = 0; i < lstScenarios.Items.Count; i++)
+                    {
+                        forecasts[i + 1] = chart2.Series[i].Points.Skip(horizon).Select(p => p.YValues[0]).ToArray();
+                    }
+                }
+                else
+                {
+                    varName = lstExpVariables.Text;
+                    int expVar = lstExpVariables.SelectedIndex;
+                    forecasts[0] = matrixBaseExogForecast.Column(expVar).SubVector(0, horizon).ToArray();
+                    // Each scenario is selected with this variable, which loads its saved periods and
+                    // works out its forecast; a scenario that does not change the variable keeps the
+                    // base.
+                    for (int i = 0; i < lstScenarios.Items.Count; i++)
+                    {
+                        lstScenarios.SelectedIndex = i;
+                        lstExpVariables.SelectedIndex = expVar;
+                        lstExpVariables_SelectedIndexChanged(this, null);
+                        forecasts[i + 1] = (matrixScenarioExogForecast != null ? matrixScenarioExogForecast.Column(0).SubVector(0, horizon).ToArray() : forecasts[0]);
+                    }
+                }
+                string[] periods = xAxisValues.Skip(horizon).Take(horizon).ToArray();
+
+                Range cellO = (Range)Globals.ThisAddIn.mOutputSheet.Cells[Globals.ThisAddIn.mOutputRange.Row, Globals.ThisAddIn.mOutputRange.Column];
+                Range rng = null;
+                if (!chkOutData.Checked)
+                {
+                    cellO.Value = "Scenario Analysis: " + varName + " (" + cmbModel.Text + ")";
+                    cellO.Font.Bold = true;
+                    // The table starts a row below the title: a header row, then one row per
+                    // forecast period.
+                    rng = Globals.ThisAddIn.mOutputSheet.get_Range(cellO.Cells[2, 1], cellO.Cells[horizon + 2, forecasts.Length + 1]);
+                    rng.Borders.LineStyle = XlLineStyle.xlContinuous;
+                    rng.Borders.Weight = 2d;
+                    rng.Cells[1, 1] = "Period";
+                    rng.Cells[1, 2] = "Base";
+                    for (int i = 0; i < lstScenarios.Items.Count; i++)
+                    {
+                        rng.Cells[1, i + 3] = lstScenarios.Items[i].ToString();
+                    }
+                    for (int j = 0; j < horizon; j++)
+                    {
+                        rng.Cells[j + 2, 1] = periods[j];
+                        for (int i = 0; i < forecasts.Length; i++)
+                        {
+                            rng.Cells[j + 2, i + 2] = forecasts[i][j];
+                        }
+                    }
+                    rng.Columns.AutoFit();
+                }
+
+                // Placed by Excel's standard column width (48 points) and row height (15 points):
+                // beside the table, or at the output cell when there is no table.
+                ChartObjects charts = (ChartObjects)Globals.ThisAddIn.mOutputSheet.ChartObjects(Type.Missing);
+                Chart chart = charts.Add(48 * (cellO.Column + (chkOutData.Checked ? -1 : forecasts.Length + 1)), 15 * (cellO.Row - 1), 480, 288).Chart;
+                chart.HasTitle = true;
+                chart.ChartTitle.Text = varName + " - Scenario Analysis";
+                SeriesCollection lines = (SeriesCollection)chart.SeriesCollection();
+                for (int i = 0; i < forecasts.Length; i++)
+                {
+                    Microsoft.Office.Interop.Excel.Series line = lines.NewSeries();
+                    line.Name = (i == 0 ? "Base" : lstScenarios.Items[i - 1].ToString());
+                    if (chkOutData.Checked)
+                    {
+                        line.Values = forecasts[i];
+                        line.XValues = periods;
+                    }
+                    else
+                    {
+                        line.Values = Globals.ThisAddIn.mOutputSheet.get_Range(rng.Cells[2, i + 2], rng.Cells[horizon + 1, i + 2]);
+                        line.XValues = Globals.ThisAddIn.mOutputSheet.get_Range(rng.Cells[2, 1], rng.Cells[horizon + 1, 1]);
+                    }
+                }
+            }
+            catch (System.Exception error)
+            {
+                Globals.ThisAddIn.ShowErrorDialog(error.Message + "\n\nStack Trace:\n" + error.StackTrace);
+                return;
+            }
+
+            this.Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
