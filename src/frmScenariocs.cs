@@ -1120,13 +1120,13 @@ namespace AutoStat
             DateTime tStart = new DateTime();
             int iStart = 0;
 
-            // Labels start one step after row (Count - horizon) of the data. For example, with 100
-            // rows and a horizon of 10, the anchor is row 90 and the first label is one step
-            // later.
+            // Labels start one step after row (Count - horizon - 1) of the data, so the first
+            // horizon labels are the last rows' periods. For example, with 100 rows and a horizon
+            // of 10, the anchor is row 89 and the first label is row 90's period.
             if (Globals.ThisAddIn.mHasTimeSeries == false)
-                iStart = System.Convert.ToInt32(Globals.ThisAddIn.mDtForecastVariables.Rows[Globals.ThisAddIn.mDtForecastVariables.Rows.Count - Globals.ThisAddIn.mForecastHorizon][0]);
+                iStart = System.Convert.ToInt32(Globals.ThisAddIn.mDtForecastVariables.Rows[Globals.ThisAddIn.mDtForecastVariables.Rows.Count - Globals.ThisAddIn.mForecastHorizon - 1][0]);
             else
-                tStart = System.Convert.ToDateTime(Globals.ThisAddIn.mDtForecastVariables.Rows[Globals.ThisAddIn.mDtForecastVariables.Rows.Count - Globals.ThisAddIn.mForecastHorizon][0].ToString());
+                tStart = System.Convert.ToDateTime(Globals.ThisAddIn.mDtForecastVariables.Rows[Globals.ThisAddIn.mDtForecastVariables.Rows.Count - Globals.ThisAddIn.mForecastHorizon - 1][0].ToString());
 
 
             for (int i = 0; i < Globals.ThisAddIn.mForecastHorizon * 2; i++)
@@ -1268,7 +1268,7 @@ namespace AutoStat
 
                 for (int i = 0; i < arrScnOutput.Length; i++)
                 {
-                    s2.Points.AddXY(xAxisValues[i], Math.Round(System.Convert.ToDouble(arrScnOutput[i, 0].ToString()), 5));
+                    s2.Points.AddXY(xAxisValues[i + Globals.ThisAddIn.mForecastHorizon], Math.Round(System.Convert.ToDouble(arrScnOutput[i, 0].ToString()), 5));
                 }
 
                 chartMax[0] = s1.Points.FindMaxByValue().YValues[0];
@@ -1510,7 +1510,7 @@ namespace AutoStat
 
                     for (int i = 0; i < arrScnOutput2.Length; i++)
                     {
-                        s3.Points.AddXY(xAxisValues[i], Math.Round(System.Convert.ToDouble(arrScnOutput2[i, 0].ToString()), 5));
+                        s3.Points.AddXY(xAxisValues[i + Globals.ThisAddIn.mForecastHorizon], Math.Round(System.Convert.ToDouble(arrScnOutput2[i, 0].ToString()), 5));
                     }
                     // 2*currLine+4 and 2*currLine+5. For example, scenario 2 uses slots 8 and 9.
                     chartMax[currLine + (4 + currLine)] = s3.Points.FindMaxByValue().YValues[0];

@@ -90,6 +90,8 @@ namespace AutoStat.Tests
                 Assert.Empty(Ui.Messages);
                 Assert.True(form.IsDisposed);
                 Assert.Equal(new object[] { "Period", "Base", "Up 10%" }, new object[] { data.Cells[2, 5].Value2, data.Cells[2, 6].Value2, data.Cells[2, 7].Value2 });
+                // The data end in Dec 2019: the first forecast period is the month after.
+                Assert.Equal(new DateTime(2020, 1, 1).ToString("dd-MMM-yy"), data.Cells[3, 5].Value2);
                 int horizon = Globals.ThisAddIn.mForecastHorizon;
                 for (int row = 3; row < 3 + horizon; row++)
                 {
