@@ -545,11 +545,16 @@ namespace AutoStat
             else { MessageBox.Show("Define Explanatory Variables !\nYou have not selected any explanatory variables, scenarios can only be analysed based on changes to explanatory variables.\nPlease use the 'Range Select' button to redefine your data ranges.", "AutoStat", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
         }
 
+        // The held-out error of each model and the models ranked by it, from the last automatic
+        // selection; Model Performance writes them beside the R-squared scores.
+        internal double[] secondaryScore;
+        internal int[] secondaryIndex;
+
         /// <summary>
         /// Fits every candidate model on the leading part of the data and scores them on the
         /// held-out tail. It then writes only the winner's full results to the output sheet.
         /// </summary>
-        private void AutoSelectModelAndOutputCharts(Excel.Worksheet outsheet, out Matrix<double> modelforecast, out string[] strOutType, out int currowpos, out string modelselected, out double[] correlation, out int[] correlationindex)
+        internal void AutoSelectModelAndOutputCharts(Excel.Worksheet outsheet, out Matrix<double> modelforecast, out string[] strOutType, out int currowpos, out string modelselected, out double[] correlation, out int[] correlationindex)
         {
             System.Data.DataTable dt = Globals.ThisAddIn.mDtForecastVariables;
 
@@ -673,8 +678,6 @@ namespace AutoStat
             strOutType = null;
             double[] Rsquare;
             int[] Rindex;
-            double[] secondaryScore;
-            int[] secondaryIndex;
             int intModel = 1;
             // The same VAR-or-ARIMA split as above decides whether the benchmark forecast is
             // passed as a matrix or as a single column.
@@ -746,27 +749,27 @@ namespace AutoStat
             throw new NotImplementedException();
         }
 
-        private void outputVARModelResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        internal void outputVARModelResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
         {
             throw new NotImplementedException();
         }
 
-        private void outputARIMAModelResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        internal void outputARIMAModelResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
         {
             throw new NotImplementedException();
         }
 
-        private void outputBPNNResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        internal void outputBPNNResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
         {
             throw new NotImplementedException();
         }
 
-        private void outputSVRResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        internal void outputSVRResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
         {
             throw new NotImplementedException();
         }
 
-        private void outputKNNResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        internal void outputKNNResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
         {
             throw new NotImplementedException();
         }

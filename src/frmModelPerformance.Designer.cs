@@ -30,9 +30,15 @@ namespace AutoStat
         {
             this.SuspendLayout();
             // 
+            // label2
+            // 
+            this.label2.Text = "Model Performance scores every model on the held-out tail of the data, ranks them and forecasts with the best one.";
+            // 
             // frmModelPerformance
             // 
-            this.ClientSize = new System.Drawing.Size(400, 300);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(454, 143);
             this.Name = "frmModelPerformance";
             this.Text = "Model Performance";
             this.ResumeLayout(false);
