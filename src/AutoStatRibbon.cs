@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Microsoft.Office.Tools.Ribbon;
@@ -16,6 +17,7 @@ using AutoSelection;
 
 using MathNet.Numerics.LinearAlgebra;
 using MathNet.Numerics.LinearAlgebra.Double;
+using MathNet.Numerics.Statistics;
 
 namespace AutoStat
 {
@@ -549,7 +551,7 @@ namespace AutoStat
         /// Fits every candidate model on the leading part of the data and scores them on the
         /// held-out tail. It then writes only the winner's full results to the output sheet.
         /// </summary>
-        private void AutoSelectModelAndOutputCharts(Excel.Worksheet outsheet, out Matrix<double> modelforecast, out string[] strOutType, out int currowpos, out string modelselected, out double[] correlation, out int[] correlationindex)
+        internal void AutoSelectModelAndOutputCharts(Excel.Worksheet outsheet, out Matrix<double> modelforecast, out string[] strOutType, out int currowpos, out string modelselected, out double[] correlation, out int[] correlationindex)
         {
             System.Data.DataTable dt = Globals.ThisAddIn.mDtForecastVariables;
 
@@ -746,29 +748,288 @@ namespace AutoStat
             throw new NotImplementedException();
         }
 
-        private void outputVARModelResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        /// <summary>
+        /// Forecasts with a VAR of mVARLag lags on the forecast variables, with the explanatory
+        /// variables and their forecast, and writes the results. The error bands come from the
+        /// residuals of the fit.
+        /// </summary>
+        internal void outputVARModelResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
         {
-            throw new NotImplementedException();
+            Matrix<double> MatrixData = Globals.ThisAddIn.mMatrix;
+            int intPeriods = Globals.ThisAddIn.mForecastHorizon;
+            Matrix<double> fitted = new DenseMatrix(MatrixData.RowCount, MatrixData.ColumnCount);
+            Matrix<double> residuals = new DenseMatrix(MatrixData.RowCount, MatrixData.ColumnCount);
+            Matrix<double> varForecast = new DenseMatrix(intPeriods, MatrixData.ColumnCount);
+
+            // The first observation's place in the season, as the scenario forecasts find it.
+            int starter = 1;
+            if (Globals.ThisAddIn.mFrequency != 1 && Globals.ThisAddIn.mHasTimeSeries)
+            {
+                starter = Globals.ThisAddIn.GetStarter(Convert.ToDateTime(Globals.ThisAddIn.mDtForecastVariables.Rows[0][0].ToString()));
+            }
+
+            StatModel varmodel = new StatModel();
+            varmodel.VAR_forecast(MatrixData, Globals.ThisAddIn.mVARLag, intPeriods, ref varForecast, ref fitted, ref residuals, starter, 0.95, Globals.ThisAddIn.mForecastType.ToLower(), (Globals.ThisAddIn.mHasSeason ? Globals.ThisAddIn.mFrequency : 1), Globals.ThisAddIn.mMtInputExog, Globals.ThisAddIn.mMtInputExogFcast);
+
+            forecast = WriteModelResults(outsheet, "Vector Auto Regression (VAR)", varForecast, ErrorBand(residuals), out strOutType, out currowpos);
         }
 
-        private void outputARIMAModelResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        /// <summary>
+        /// Forecasts the first forecast variable with ARIMA and writes the results. The error
+        /// bands come from the standard errors of the forecast.
+        /// </summary>
+        internal void outputARIMAModelResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
         {
-            throw new NotImplementedException();
+            Vector<double> standardErrors;
+            ARIMA.ARIMA varArima = new ARIMA.ARIMA();
+            Vector<double> arimaForecast = varArima.Forecast(Globals.ThisAddIn.mMatrix.Column(0).ToArray(), Globals.ThisAddIn.mForecastHorizon, out standardErrors);
+
+            forecast = WriteModelResults(outsheet, "Autoregressive integrated moving average (ARIMA)", arimaForecast.ToColumnMatrix(), (standardErrors * 1.96).ToColumnMatrix(), out strOutType, out currowpos);
         }
 
-        private void outputBPNNResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        /// <summary>
+        /// Forecasts with the neural network and writes the results. The error bands come from a
+        /// second network's errors on the held-out rows.
+        /// </summary>
+        internal void outputBPNNResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
         {
-            throw new NotImplementedException();
+            int intPeriods = Globals.ThisAddIn.mForecastHorizon;
+            Matrix<double> MatrixData = ModelInput();
+            BPNN.ComputeNeuralNet modelBPNN = new BPNN.ComputeNeuralNet(MatrixData, intPeriods, null);
+            Matrix<double> band = HeldOutErrorBand(MatrixData, ofsRows =>
+            {
+                BPNN.ComputeNeuralNet out_of_sample_BPNN = new BPNN.ComputeNeuralNet(MatrixData, trainRows: ofsRows);
+                out_of_sample_BPNN.ForecastAhead(intPeriods);
+                return out_of_sample_BPNN.unscaled_predictions;
+            });
+
+            forecast = WriteModelResults(outsheet, "Back Propagation Neural Network", modelBPNN.ForecastAhead(intPeriods), band, out strOutType, out currowpos);
         }
 
-        private void outputSVRResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        /// <summary>
+        /// Forecasts with the linear support vector regression and writes the results, with the
+        /// error bands that it gives.
+        /// </summary>
+        internal void outputSVRResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
         {
-            throw new NotImplementedException();
+            int intPeriods = Globals.ThisAddIn.mForecastHorizon;
+            Matrix<double> MatrixData = ModelInput();
+            Matrix<double> svrForecast;
+            Matrix<double> modelErrorBands;
+            ML_SVR_OFS_Library.svr_pag modelSVR = new ML_SVR_OFS_Library.svr_pag();
+            modelSVR.TrainAndPredict(MatrixData, intPeriods, out svrForecast, out modelErrorBands, 2, 10);
+
+            // The upper bounds of every column follow their lower bounds.
+            Matrix<double> band = modelErrorBands.SubMatrix(0, intPeriods, MatrixData.ColumnCount, MatrixData.ColumnCount) - svrForecast;
+            forecast = WriteModelResults(outsheet, "Support Vector Regression", svrForecast, band, out strOutType, out currowpos);
         }
 
-        private void outputKNNResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
+        /// <summary>
+        /// Forecasts with the nearest past patterns and writes the results. The error bands come
+        /// from a second model's errors on the held-out rows.
+        /// </summary>
+        internal void outputKNNResults(Excel.Worksheet outsheet, out Matrix<double> forecast, out string[] strOutType, out int currowpos)
         {
-            throw new NotImplementedException();
+            int intPeriods = Globals.ThisAddIn.mForecastHorizon;
+            Matrix<double> MatrixData = ModelInput();
+            KNN.KNN_pattern_matching modelKNN = new KNN.KNN_pattern_matching(MatrixData);
+            modelKNN.ForecastAhead(intPeriods);
+            Matrix<double> band = HeldOutErrorBand(MatrixData, ofsRows =>
+            {
+                KNN.KNN_pattern_matching out_of_sample_KNN = new KNN.KNN_pattern_matching(MatrixData, ofsRows, null);
+                out_of_sample_KNN.ForecastAhead(intPeriods);
+                return out_of_sample_KNN.ofs_forecast;
+            });
+
+            forecast = WriteModelResults(outsheet, "k-Nearest Neighbour", modelKNN.forecast, band, out strOutType, out currowpos);
+        }
+
+        /// <summary>
+        /// The input of the neural network, SVR and KNN: mMatrix, followed by the explanatory
+        /// variables when they have a forecast, as the scenario forecasts build it.
+        /// </summary>
+        private Matrix<double> ModelInput()
+        {
+            Matrix<double> MatrixData = Globals.ThisAddIn.mMatrix;
+            if (Globals.ThisAddIn.mMtInputExogFcast != null)
+            {
+                MatrixData = MatrixData.Append(Globals.ThisAddIn.mMtInputExog);
+            }
+            return MatrixData;
+        }
+
+        /// <summary>
+        /// Half the width of the 95% error band of every forecast period, one column per column of
+        /// errors: 1.96 times the standard deviation of the column's errors.
+        /// </summary>
+        private Matrix<double> ErrorBand(Matrix<double> errors)
+        {
+            double[] sd = errors.EnumerateColumns().Select(c => 1.96 * c.StandardDeviation()).ToArray();
+            return DenseMatrix.Create(Globals.ThisAddIn.mForecastHorizon, sd.Length, (r, c) => sd[c]);
+        }
+
+        /// <summary>
+        /// The error band from the errors of a model trained on the leading rows, as
+        /// AutoSelectModelAndOutputCharts holds out the last 10%: heldOutPredictions gets the
+        /// number of training rows and returns the predictions of the rows after them. Without
+        /// mQRErrorBands no band is shown, so no model is trained and the band is null.
+        /// </summary>
+        private Matrix<double> HeldOutErrorBand(Matrix<double> MatrixData, Func<int, Matrix<double>> heldOutPredictions)
+        {
+            if (!Globals.ThisAddIn.mQRErrorBands)
+            {
+                return null;
+            }
+            int intCol = Globals.ThisAddIn.mMatrix.ColumnCount;
+            int ofsRows = MatrixData.RowCount - Convert.ToInt16(Math.Ceiling(MatrixData.RowCount * 0.1));
+            Matrix<double> predictions = heldOutPredictions(ofsRows);
+            return ErrorBand(MatrixData.SubMatrix(ofsRows, MatrixData.RowCount - ofsRows, 0, intCol) - predictions.SubMatrix(0, MatrixData.RowCount - ofsRows, 0, intCol));
+        }
+
+        /// <summary>
+        /// Writes a model's forecast on outsheet at mOutputRange: the model's name, then a table of
+        /// the forecast periods with one column per forecast variable, each followed by its lower
+        /// and upper 95% bound (the forecast less and plus band) when mQRErrorBands is set; and a
+        /// line chart of each variable's history and forecast to the right of the table. Only the
+        /// leading columns of modelForecast, those of the forecast variables, are written and
+        /// returned. strOutType gets the table's headings and currowpos the first row below it.
+        /// </summary>
+        private Matrix<double> WriteModelResults(Excel.Worksheet outsheet, string modelName, Matrix<double> modelForecast, Matrix<double> band, out string[] strOutType, out int currowpos)
+        {
+            int intPeriods = Globals.ThisAddIn.mForecastHorizon;
+            Matrix<double> MatrixData = Globals.ThisAddIn.mMatrix;
+            Matrix<double> forecast = modelForecast.SubMatrix(0, intPeriods, 0, Math.Min(modelForecast.ColumnCount, MatrixData.ColumnCount));
+            bool bErrorBands = Globals.ThisAddIn.mQRErrorBands && band != null;
+            int intColumns = bErrorBands ? 3 : 1;
+
+            List<string> headers = new List<string> { Globals.ThisAddIn.mColumnHeaders[0] };
+            for (int c = 0; c < forecast.ColumnCount; c++)
+            {
+                headers.Add(Globals.ThisAddIn.mForecastColumnHeaders[c]);
+                if (bErrorBands)
+                {
+                    headers.Add(Globals.ThisAddIn.mForecastColumnHeaders[c] + " Lower 95%");
+                    headers.Add(Globals.ThisAddIn.mForecastColumnHeaders[c] + " Upper 95%");
+                }
+            }
+
+            object[] periods = ForecastPeriods(intPeriods);
+            object[,] cells = new object[intPeriods, headers.Count];
+            for (int r = 0; r < intPeriods; r++)
+            {
+                cells[r, 0] = periods[r];
+                for (int c = 0; c < forecast.ColumnCount; c++)
+                {
+                    cells[r, 1 + c * intColumns] = forecast[r, c];
+                    if (bErrorBands)
+                    {
+                        cells[r, 2 + c * intColumns] = forecast[r, c] - band[r, c];
+                        cells[r, 3 + c * intColumns] = forecast[r, c] + band[r, c];
+                    }
+                }
+            }
+
+            strOutType = headers.ToArray();
+            currowpos = WriteTable(outsheet, Globals.ThisAddIn.mOutputRange.Row, Globals.ThisAddIn.mOutputRange.Column, modelName, strOutType, cells);
+
+            // The chart sits beside the table, its position in points from the default cell size.
+            Excel.ChartObjects charts = (Excel.ChartObjects)outsheet.ChartObjects(Type.Missing);
+            Excel.Chart chart = charts.Add(48 * (Globals.ThisAddIn.mOutputRange.Column + headers.Count), 15 * (Globals.ThisAddIn.mOutputRange.Row - 1), 360, 216).Chart;
+            chart.HasTitle = true;
+            chart.ChartTitle.Text = modelName + " Forecast";
+            object[] xValues = HistoryPeriods().Concat(periods).ToArray();
+            for (int c = 0; c < forecast.ColumnCount; c++)
+            {
+                Excel.Series series = ((Excel.SeriesCollection)chart.SeriesCollection()).NewSeries();
+                series.Name = Globals.ThisAddIn.mForecastColumnHeaders[c];
+                series.Values = MatrixData.Column(c).Concat(forecast.Column(c)).ToArray();
+                series.XValues = xValues;
+            }
+            return forecast;
+        }
+
+        /// <summary>
+        /// Writes title in bold at the given sheet row and column, and under it a table of the
+        /// headings and the cells, bordered as the causality tables are. Returns the first sheet
+        /// row below the table.
+        /// </summary>
+        internal int WriteTable(Excel.Worksheet outsheet, int row, int column, string title, string[] headers, object[,] cells)
+        {
+            Excel.Range cellO = (Excel.Range)outsheet.Cells[row, column];
+            cellO.Value = title;
+            cellO.Font.Bold = true;
+
+            Excel.Range cell_1 = (Excel.Range)outsheet.Cells[row + 1, column];
+            Excel.Range cell_2 = (Excel.Range)outsheet.Cells[row + 1 + cells.GetLength(0), column + headers.Length - 1];
+            Excel.Range rng = outsheet.get_Range(cell_1, cell_2);
+            for (int c = 0; c < headers.Length; c++)
+            {
+                rng.Cells[1, c + 1].Value2 = headers[c];
+                for (int r = 0; r < cells.GetLength(0); r++)
+                {
+                    rng.Cells[r + 2, c + 1].Value2 = cells[r, c];
+                }
+            }
+            rng.Columns.AutoFit();
+
+            Excel.Borders border = rng.Borders;
+            border.LineStyle = Excel.XlLineStyle.xlContinuous;
+            border.Weight = 2d;
+            return row + 2 + cells.GetLength(0);
+        }
+
+        /// <summary>
+        /// The key column of the forecast variables: dates, or numbers for a numeric series or
+        /// the positions.
+        /// </summary>
+        private object[] HistoryPeriods()
+        {
+            return Globals.ThisAddIn.mDtForecastVariables.Rows.Cast<DataRow>().Select(dr => Globals.ThisAddIn.mHasTimeSeries ? (object)Convert.ToDateTime(dr[0].ToString()) : Convert.ToDouble(dr[0].ToString())).ToArray();
+        }
+
+        /// <summary>
+        /// The key column continued by horizon periods: dates one mFrequency step apart (an hour,
+        /// half an hour, a week, a month, a quarter, else a year, as Define Variables maps the
+        /// frequencies), or numbers one step of the last two keys apart.
+        /// </summary>
+        private object[] ForecastPeriods(int horizon)
+        {
+            object[] history = HistoryPeriods();
+            object[] periods = new object[horizon];
+            for (int h = 1; h <= horizon; h++)
+            {
+                if (Globals.ThisAddIn.mHasTimeSeries)
+                {
+                    DateTime ndDate = (DateTime)history[history.Length - 1];
+                    switch (Globals.ThisAddIn.mFrequency)
+                    {
+                        case 24:
+                            periods[h - 1] = ndDate.AddHours(h);
+                            break;
+                        case 48:
+                            periods[h - 1] = ndDate.AddMinutes(30 * h);
+                            break;
+                        case 52:
+                            periods[h - 1] = ndDate.AddDays(7 * h);
+                            break;
+                        case 12:
+                            periods[h - 1] = ndDate.AddMonths(h);
+                            break;
+                        case 4:
+                            periods[h - 1] = ndDate.AddMonths(3 * h);
+                            break;
+                        default:
+                            periods[h - 1] = ndDate.AddYears(h);
+                            break;
+                    }
+                }
+                else
+                {
+                    double last = (double)history[history.Length - 1];
+                    periods[h - 1] = last + h * (last - (double)history[history.Length - 2]);
+                }
+            }
+            return periods;
         }
 
         private void btnDataVis_Click(object sender, RibbonControlEventArgs e)

@@ -17,14 +17,14 @@ namespace AutoStat.Tests
         /// <summary>
         /// Starts Excel with a fresh trial and the CSV open, and returns the ribbon.
         /// </summary>
-        private static AutoStatRibbon Start(string csv)
+        internal static AutoStatRibbon Start(string csv)
         {
             Registry.CurrentUser.DeleteSubKeyTree("Software\\AutoStat", false);
             AutoStatHost.Program.Start(csv);
             return Globals.Ribbons.AutoStatRibbon;
         }
 
-        private static string Csv(params string[] lines)
+        internal static string Csv(params string[] lines)
         {
             string path = Path.Combine(Path.GetTempPath(), "autostat" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".csv");
             File.WriteAllLines(path, lines);
