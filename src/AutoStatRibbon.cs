@@ -743,9 +743,105 @@ namespace AutoStat
 
         }
 
+        /// <summary>
+        /// Writes the quick report on a new worksheet: the selected model's forecast and the model
+        /// selected, then the sections that the Settings flags ask for: the models ranked by their
+        /// held-out R², the selected model's held-out R², and the data with the forecast below it.
+        /// </summary>
         public void GenerateQuickReportNew()
         {
-            throw new NotImplementedException();
+            try
+            {
+                Matrix<double> modelforecast;
+                string[] strOutType;
+                int currowpos;
+                string modelselected;
+                double[] correlation;
+                int[] correlationindex;
+
+                // As the forecasting forms do, the data is read again: switching workbooks clears it.
+                Globals.ThisAddIn.LoadData();
+
+                string sheetName = Globals.ThisAddIn.GetNextWorksheetName("Quick Report");
+                Excel.Worksheet outsheet = (Excel.Worksheet)Globals.ThisAddIn.Application.Worksheets.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                outsheet.Name = sheetName;
+                Globals.ThisAddIn.mOutput = "Sheet";
+                Globals.ThisAddIn.mOutputSheetName = sheetName;
+                Globals.ThisAddIn.mOutputSheet = outsheet;
+                Globals.ThisAddIn.mOutputRange = (Excel.Range)outsheet.get_Range("A1", Type.Missing);
+
+                AutoSelectModelAndOutputCharts(outsheet, out modelforecast, out strOutType, out currowpos, out modelselected, out correlation, out correlationindex);
+
+                Excel.Range cellO = (Excel.Range)outsheet.Cells[currowpos + 1, 1];
+                cellO.Value = "Model selected: " + modelselected;
+                cellO.Font.Bold = true;
+                currowpos = currowpos + 3;
+
+                // correlation holds the held-out R² of models 1 to 4; correlationindex the model
+                // numbers, best first.
+                if (Globals.ThisAddIn.mQRModelRank)
+                {
+                    object[,] cells = new object[correlationindex.Length, 3];
+                    for (int i = 0; i < correlationindex.Length; i++)
+                    {
+                        cells[i, 0] = i + 1;
+                        cells[i, 1] = ModelName(correlationindex[i]);
+                        cells[i, 2] = correlation[correlationindex[i] - 1];
+                    }
+                    currowpos = WriteTable(outsheet, currowpos, 1, "Model Ranking", new[] { "Rank", "Model", "Held-out R²" }, cells) + 1;
+                }
+
+                if (Globals.ThisAddIn.mQROOSTest)
+                {
+                    object[,] cells = { { modelselected, correlation[correlationindex[0] - 1] } };
+                    currowpos = WriteTable(outsheet, currowpos, 1, "Held-out Test of the Selected Model", new[] { "Model", "Held-out R²" }, cells) + 1;
+                }
+
+                if (Globals.ThisAddIn.mQRFCastData)
+                {
+                    object[] periods = HistoryPeriods().Concat(ForecastPeriods(modelforecast.RowCount)).ToArray();
+                    Matrix<double> values = Globals.ThisAddIn.mMatrix.SubMatrix(0, Globals.ThisAddIn.mMatrix.RowCount, 0, modelforecast.ColumnCount).Stack(modelforecast);
+                    object[,] cells = new object[periods.Length, 1 + values.ColumnCount];
+                    for (int r = 0; r < periods.Length; r++)
+                    {
+                        cells[r, 0] = periods[r];
+                        for (int c = 0; c < values.ColumnCount; c++)
+                        {
+                            cells[r, 1 + c] = values[r, c];
+                        }
+                    }
+                    string[] headers = new[] { Globals.ThisAddIn.mColumnHeaders[0] }.Concat(Globals.ThisAddIn.mForecastColumnHeaders.Take(values.ColumnCount)).ToArray();
+                    currowpos = WriteTable(outsheet, currowpos, 1, "Data and Forecast", headers, cells) + 1;
+                }
+            }
+            catch (Exception error)
+            {
+                Globals.ThisAddIn.ShowErrorDialog(error.Message + "\n\nStack Trace:\n" + error.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// The name of model 1 to 4 as auto_comparison numbers them, as
+        /// AutoSelectModelAndOutputCharts reports the model selected: 1 is VAR or ARIMA by the
+        /// same rule, 2 the neural network, 3 SVR and 4 KNN.
+        /// </summary>
+        internal string ModelName(int model)
+        {
+            switch (model)
+            {
+                case 1:
+                    if (Globals.ThisAddIn.mDependentVariables.Contains(',') || (!Globals.ThisAddIn.mDependentVariables.Contains(',') && Globals.ThisAddIn.mHasExog))
+                    {
+                        return "Vector Auto Regression (VAR)";
+                    }
+                    return "Autoregressive integrated moving average (ARIMA)";
+                case 2:
+                    return "Back Propagation Neural Network";
+                case 3:
+                    return "Support Vector Regression";
+                default:
+                    return "k-Nearest Neighbour";
+            }
         }
 
         /// <summary>
