@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -13,11 +12,6 @@ namespace AutoStat
         public Excel._Application app = Globals.ThisAddIn.Application;
         public Excel.Range selectedRange;
 
-        // The models by their number 1 to 4. The first is VAR with several forecast variables or
-        // explanatory ones, else ARIMA, by the ribbon's own rule.
-        protected bool hasVAR;
-        protected string[] modelNames;
-
         // What the automatic selection gives back, for the forms that write more below it.
         protected int currowpos;
         protected double[] correlation;
@@ -26,9 +20,6 @@ namespace AutoStat
         public frmAutoSelect()
         {
             InitializeComponent();
-
-            hasVAR = Globals.ThisAddIn.mDependentVariables.Contains(',') || (!Globals.ThisAddIn.mDependentVariables.Contains(',') && Globals.ThisAddIn.mHasExog);
-            modelNames = new string[] { hasVAR ? "Vector Auto Regression (VAR)" : "Autoregressive integrated moving average (ARIMA)", "Back Propagation Neural Network", "Support Vector Regression", "k-Nearest Neighbour" };
 
             txtSheetName.Text = Globals.ThisAddIn.GetNextWorksheetName("Sheet");
 
@@ -104,7 +95,7 @@ namespace AutoStat
 
         /// <summary>
         /// Runs the automatic selection onto the output chosen and writes the model selected below
-        /// its results.
+        /// its results; currowpos is then the first row below the results.
         /// </summary>
         protected virtual void RunModel()
         {
@@ -113,7 +104,11 @@ namespace AutoStat
             string modelselected;
 
             Globals.Ribbons.AutoStatRibbon.AutoSelectModelAndOutputCharts(Globals.ThisAddIn.mOutputSheet, out modelforecast, out strOutType, out currowpos, out modelselected, out correlation, out correlationindex);
-            Globals.ThisAddIn.mOutputSheet.Cells[currowpos, Globals.ThisAddIn.mOutputRange.Column] = "Model Selected: " + modelselected;
+
+            // One row below the results, as the quick report writes it.
+            Excel.Range cellO = (Excel.Range)Globals.ThisAddIn.mOutputSheet.Cells[currowpos + 1, Globals.ThisAddIn.mOutputRange.Column];
+            cellO.Value = "Model selected: " + modelselected;
+            cellO.Font.Bold = true;
         }
 
         private void btnRange3_Click(object sender, EventArgs e)

@@ -1,5 +1,5 @@
 using System;
-using System.Windows.Forms;
+using System.Linq;
 
 using MathNet.Numerics.LinearAlgebra;
 
@@ -15,7 +15,10 @@ namespace AutoStat
         {
             InitializeComponent();
 
-            cmbModel.Items.AddRange(modelNames);
+            for (int model = 1; model <= 4; model++)
+            {
+                cmbModel.Items.Add(Globals.Ribbons.AutoStatRibbon.ModelName(model));
+            }
             cmbModel.SelectedIndex = 0;
 
             // The lag as Define Variables set it; a single series without explanatory variables
@@ -35,7 +38,6 @@ namespace AutoStat
             Globals.ThisAddIn.mForecastType = cmbType.Text.ToLower();
 
             int model = cmbModel.SelectedIndex + 1;
-            Globals.ThisAddIn.mMtInputExogFcast = null;
             Globals.ThisAddIn.mMtInputExogFcast = Globals.ThisAddIn.ForecastExogVariables(Globals.ThisAddIn.mMtInputExog, Globals.ThisAddIn.mForecastHorizon, model);
 
             AutoStatRibbon ribbon = Globals.Ribbons.AutoStatRibbon;
@@ -44,7 +46,9 @@ namespace AutoStat
             switch (model)
             {
                 case 1:
-                    if (hasVAR)
+                    // VAR with several forecast variables or explanatory ones, else ARIMA, by the
+                    // ribbon's own rule.
+                    if (Globals.ThisAddIn.mDependentVariables.Contains(',') || (!Globals.ThisAddIn.mDependentVariables.Contains(',') && Globals.ThisAddIn.mHasExog))
                     {
                         ribbon.outputVARModelResults(Globals.ThisAddIn.mOutputSheet, out forecast, out strOutType, out currowpos);
                     }

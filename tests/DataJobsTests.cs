@@ -12,7 +12,7 @@ namespace AutoStat.Tests
 {
     public class DataJobsTests
     {
-        private static readonly string Sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.csv");
+        internal static readonly string Sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.csv");
 
         /// <summary>
         /// Starts Excel with a fresh trial and the CSV open, and returns the ribbon.
@@ -34,7 +34,7 @@ namespace AutoStat.Tests
         /// <summary>
         /// Selects the sample's whole table, with headers and dates, through the Select Data dialog.
         /// </summary>
-        private static void SelectSample(AutoStatRibbon ribbon)
+        internal static void SelectSample(AutoStatRibbon ribbon)
         {
             Ui.WhenShown<frmSelectData>(f =>
             {

@@ -40,7 +40,7 @@ namespace AutoStat.Tests
             return ribbon;
         }
 
-        private static object Cell(Excel.Worksheet sheet, int row, int column)
+        internal static object Cell(Excel.Worksheet sheet, int row, int column)
         {
             return sheet.Cells[row, column].Value2;
         }
