@@ -21,6 +21,10 @@ namespace AutoStat
         {
             InitializeComponent();
 
+            // As the other forecasting forms do, the data is read again: switching workbooks
+            // clears it.
+            Globals.ThisAddIn.LoadData();
+
             txtSheetName.Text = Globals.ThisAddIn.GetNextWorksheetName("Sheet");
 
             // Restores the last output choice; any other stored value keeps the designer default

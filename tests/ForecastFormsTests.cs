@@ -100,12 +100,16 @@ namespace AutoStat.Tests
         }
 
         [Fact]
-        public void ModelPerformanceRanksTheModelsByHeldOutRSquaredWithTheMatchingError()
+        public void ModelPerformanceReloadsTheDataThenRanksTheModelsByHeldOutRSquaredAndError()
         {
             Ui.Run(() =>
             {
                 AutoStatRibbon ribbon = DefineSample();
                 ThisAddIn addIn = Globals.ThisAddIn;
+                // Switching workbooks and back clears the data, which the form reads again.
+                Excel.Workbook sample = addIn.Application.ActiveWorkbook;
+                addIn.Application.Workbooks.Open(DataJobsTests.Csv("a,b", "1,2"));
+                sample.Activate();
                 ribbon.btnModelCompare.PerformClick();
                 frmModelPerformance form = Application.OpenForms.OfType<frmModelPerformance>().Single();
                 Ui.Field<RadioButton>(form, "rdoOutSheet").Checked = true;
