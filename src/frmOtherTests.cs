@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using MathNet.Numerics.Distributions;
 using MathNet.Numerics.LinearAlgebra;
 using MathNet.Numerics.Statistics;
@@ -12,77 +11,23 @@ namespace AutoStat
     /// residuals: the multivariate portmanteau test of autocorrelation up to the chosen lag, and
     /// the Jarque-Bera normality test of each equation.
     /// </summary>
-    public partial class frmOtherTests : Form
+    public partial class frmOtherTests : frmAutoSelect
     {
-        public Excel.Worksheet activeSheet = Globals.ThisAddIn.Application.ActiveSheet;
-        public Excel._Application app = Globals.ThisAddIn.Application;
-        public Excel.Range selectedRange;
-
         public frmOtherTests()
         {
             InitializeComponent();
 
-            Globals.ThisAddIn.LoadData();
             // The portmanteau test has K^2 (h - p) degrees of freedom, so it needs more lags h than
             // the VAR's p, and fewer than the N - p residuals; the default of 16 moves into range.
             txtLags.Minimum = Globals.ThisAddIn.mVARLag + 1;
             txtLags.Maximum = Globals.ThisAddIn.mMatrix.RowCount - Globals.ThisAddIn.mVARLag - 1;
-
-            txtSheetName.Text = Globals.ThisAddIn.GetNextWorksheetName("Sheet");
-
-            // Restores the last output choice, as the causality analysis does.
-            if (Globals.ThisAddIn.mOutput == "Range")
-            {
-                rdoOutRange.Checked = true;
-                txtOutCell.Text = Globals.ThisAddIn.mOutputCell;
-            }
-            else if (Globals.ThisAddIn.mOutput == "Sheet")
-            {
-                rdoOutSheet.Checked = true;
-            }
         }
 
-        private void btnOK_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Fits the VAR and writes the two tests' tables at the output chosen.
+        /// </summary>
+        protected override void RunModel()
         {
-            errorProvider1.Clear();
-
-            if (rdoOutSheet.Checked == true)
-            {
-                if (txtSheetName.Text.Length == 0)
-                {
-                    errorProvider1.SetError(txtSheetName, "Please enter the name of the new worksheet !");
-                    txtSheetName.Focus();
-                    return;
-                }
-                foreach (Excel.Worksheet sheet in app.Sheets)
-                {
-                    if (sheet.Name == txtSheetName.Text.Trim())
-                    {
-                        errorProvider1.SetError(txtSheetName, "Worksheet already exists !");
-                        txtSheetName.Focus();
-                        return;
-                    }
-                }
-                Globals.ThisAddIn.mOutput = "Sheet";
-                Globals.ThisAddIn.mOutputSheetName = txtSheetName.Text;
-                Globals.ThisAddIn.mOutputSheet = (Excel.Worksheet)app.Worksheets.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                Globals.ThisAddIn.mOutputSheet.Name = txtSheetName.Text;
-                Globals.ThisAddIn.mOutputRange = Globals.ThisAddIn.mOutputSheet.get_Range("A1", Type.Missing);
-            }
-            else if (rdoOutRange.Checked == true)
-            {
-                if (txtOutCell.Text.Length == 0)
-                {
-                    errorProvider1.SetError(btnRange3, "Please select the Output Cell/Range !");
-                    txtOutCell.Focus();
-                    return;
-                }
-                Globals.ThisAddIn.mOutput = "Range";
-                Globals.ThisAddIn.mOutputCell = txtOutCell.Text;
-                Globals.ThisAddIn.mOutputSheet = activeSheet;
-                Globals.ThisAddIn.mOutputRange = activeSheet.get_Range(txtOutCell.Text.Trim(), Type.Missing);
-            }
-
             // The VAR is fitted as in the causality analysis; the library sets every matrix.
             var STAT = new JALDANIA.StatModel();
             int Error = 1;
@@ -133,8 +78,6 @@ namespace AutoStat
                 new[] { "No autocorrelation up to lag " + h }, new[] { Q }, new double[] { dfQ }, new[] { 1 - ChiSquared.CDF(dfQ, Q) });
             WriteTestTable(cellO, "Jarque-Bera Normality Test Results", "Null Hypothesis: The residuals of each equation are normally distributed",
                 names, JB, dfJB, pJB);
-
-            this.Close();
         }
 
         /// <summary>
@@ -171,59 +114,6 @@ namespace AutoStat
             rng.EntireColumn.AutoFit();
 
             return cellO.Cells[hypotheses.Length + 3, 1];
-        }
-
-        private void btnRange3_Click(object sender, EventArgs e)
-        {
-            errorProvider1.Clear();
-
-            rdoOutRange.Checked = true;
-
-            try
-            {
-                // Type 8 makes the input box return a Range; cancelling throws and is ignored.
-                selectedRange = app.InputBox("Select Output Location", "Select a Cell/Range", Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, 8);
-                this.Focus();
-            }
-            catch (Exception)
-            { }
-
-            if (selectedRange != null)
-            {
-                // The output is anchored at the top-left cell of a multi-cell pick.
-                txtOutCell.Text = selectedRange.get_Address(Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1, Type.Missing, Type.Missing).Split(':')[0];
-            }
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        /// <summary>
-        /// Both output radio buttons share this handler, which keeps only the chosen destination
-        /// filled.
-        /// </summary>
-        private void rdoOut_CheckedChanged(object sender, EventArgs e)
-        {
-            if (rdoOutRange.Checked == true)
-            {
-                txtSheetName.Text = "";
-            }
-            else
-            {
-                txtOutCell.Text = "";
-            }
-        }
-
-        private void txtOutCell_Enter(object sender, EventArgs e)
-        {
-            rdoOutRange.Checked = true;
-        }
-
-        private void txtSheetName_Enter(object sender, EventArgs e)
-        {
-            rdoOutSheet.Checked = true;
         }
     }
 }
