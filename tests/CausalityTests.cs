@@ -30,26 +30,8 @@ namespace AutoStat.Tests
                 }
             }
             AutoStatRibbon ribbon = DataJobsTests.Start(DataJobsTests.Csv(lines));
-            Ui.WhenShown<frmSelectData>(f =>
-            {
-                Ui.Field<TextBox>(f, "txtRange").Text = "A1:C201";
-                Ui.Field<CheckBox>(f, "chkHeaders").Checked = true;
-                Ui.Field<Button>(f, "btnOK").PerformClick();
-            });
-            ribbon.btnSelData.PerformClick();
-            Ui.WhenShown<frmAssignData>(f =>
-            {
-                ListBox data = Ui.Field<ListBox>(f, "lstData");
-                foreach (string name in new[] { "Demand", "Promo", "Temp" }.Take(withTemp ? 3 : 2))
-                {
-                    data.ClearSelected();
-                    data.SelectedItem = name;
-                    Ui.Field<Button>(f, name == "Temp" ? "btnEXPAddOne" : "btnFCAddOne").PerformClick();
-                }
-                Ui.Field<Button>(f, "btnOK").PerformClick();
-            });
-            ribbon.btnDefineData.PerformClick();
-            return ribbon;
+            DataJobsTests.Select(ribbon, "A1:C201", null);
+            return DataJobsTests.Define(ribbon, new[] { "Demand", "Promo" }, withTemp ? new[] { "Temp" } : new string[0]);
         }
 
         /// <summary>

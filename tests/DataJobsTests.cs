@@ -32,18 +32,55 @@ namespace AutoStat.Tests
         }
 
         /// <summary>
+        /// Selects range with headers through the Select Data dialog, its first column a key when
+        /// keyBox names the check box for one ("chkTimeSeries" or "chkNumericSeries").
+        /// </summary>
+        internal static void Select(AutoStatRibbon ribbon, string range, string keyBox)
+        {
+            Ui.WhenShown<frmSelectData>(f =>
+            {
+                Ui.Field<TextBox>(f, "txtRange").Text = range;
+                Ui.Field<CheckBox>(f, "chkHeaders").Checked = true;
+                if (keyBox != null)
+                {
+                    Ui.Field<CheckBox>(f, keyBox).Checked = true;
+                }
+                Ui.Field<Button>(f, "btnOK").PerformClick();
+            });
+            ribbon.btnSelData.PerformClick();
+        }
+
+        /// <summary>
         /// Selects the sample's whole table, with headers and dates, through the Select Data dialog.
         /// </summary>
         internal static void SelectSample(AutoStatRibbon ribbon)
         {
-            Ui.WhenShown<frmSelectData>(f =>
+            Select(ribbon, "A1:D49", "chkTimeSeries");
+        }
+
+        /// <summary>
+        /// Defines the series to forecast and the explanatory ones through Define Variables,
+        /// forecasting horizon periods ahead (the dialog's default when 0).
+        /// </summary>
+        internal static AutoStatRibbon Define(AutoStatRibbon ribbon, string[] forecast, string[] explanatory, int horizon = 0)
+        {
+            Ui.WhenShown<frmAssignData>(f =>
             {
-                Ui.Field<TextBox>(f, "txtRange").Text = "A1:D49";
-                Ui.Field<CheckBox>(f, "chkHeaders").Checked = true;
-                Ui.Field<CheckBox>(f, "chkTimeSeries").Checked = true;
+                ListBox data = Ui.Field<ListBox>(f, "lstData");
+                foreach (string name in forecast.Concat(explanatory))
+                {
+                    data.ClearSelected();
+                    data.SelectedItem = name;
+                    Ui.Field<Button>(f, forecast.Contains(name) ? "btnFCAddOne" : "btnEXPAddOne").PerformClick();
+                }
+                if (horizon > 0)
+                {
+                    Ui.Field<NumericUpDown>(f, "txtFreqAhead").Value = horizon;
+                }
                 Ui.Field<Button>(f, "btnOK").PerformClick();
             });
-            ribbon.btnSelData.PerformClick();
+            ribbon.btnDefineData.PerformClick();
+            return ribbon;
         }
 
         private static double Cell(int row, int column)

@@ -18,19 +18,7 @@ namespace AutoStat.Tests
         {
             AutoStatRibbon ribbon = DataJobsTests.Start(DataJobsTests.Sample);
             DataJobsTests.SelectSample(ribbon);
-            Ui.WhenShown<frmAssignData>(f =>
-            {
-                ListBox data = Ui.Field<ListBox>(f, "lstData");
-                data.ClearSelected();
-                data.SelectedItem = "Price";
-                Ui.Field<Button>(f, "btnFCAddOne").PerformClick();
-                data.ClearSelected();
-                data.SelectedItem = "Sales";
-                Ui.Field<Button>(f, "btnEXPAddOne").PerformClick();
-                Ui.Field<Button>(f, "btnOK").PerformClick();
-            });
-            ribbon.btnDefineData.PerformClick();
-            return ribbon;
+            return DataJobsTests.Define(ribbon, new[] { "Price" }, new[] { "Sales" });
         }
 
         [Fact]

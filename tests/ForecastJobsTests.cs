@@ -17,27 +17,8 @@ namespace AutoStat.Tests
         /// </summary>
         private static AutoStatRibbon Define(AutoStatRibbon ribbon, string range, bool dates, params string[] forecast)
         {
-            Ui.WhenShown<frmSelectData>(f =>
-            {
-                Ui.Field<TextBox>(f, "txtRange").Text = range;
-                Ui.Field<CheckBox>(f, "chkHeaders").Checked = true;
-                Ui.Field<CheckBox>(f, dates ? "chkTimeSeries" : "chkNumericSeries").Checked = true;
-                Ui.Field<Button>(f, "btnOK").PerformClick();
-            });
-            ribbon.btnSelData.PerformClick();
-            Ui.WhenShown<frmAssignData>(f =>
-            {
-                foreach (string name in forecast)
-                {
-                    Ui.Field<ListBox>(f, "lstData").ClearSelected();
-                    Ui.Field<ListBox>(f, "lstData").SelectedItem = name;
-                    Ui.Field<Button>(f, "btnFCAddOne").PerformClick();
-                }
-                Ui.Field<NumericUpDown>(f, "txtFreqAhead").Value = 3;
-                Ui.Field<Button>(f, "btnOK").PerformClick();
-            });
-            ribbon.btnDefineData.PerformClick();
-            return ribbon;
+            DataJobsTests.Select(ribbon, range, dates ? "chkTimeSeries" : "chkNumericSeries");
+            return DataJobsTests.Define(ribbon, forecast, new string[0], 3);
         }
 
         internal static object Cell(Excel.Worksheet sheet, int row, int column)

@@ -1,9 +1,7 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -27,32 +25,9 @@ namespace AutoStat.Tests
                 y = 5 + 0.4 * y + 2 * x + r.NextDouble() - 0.5;
                 lines[t] = string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1:F3},{2:F3}", new DateTime(2015, 1, 1).AddMonths(t - 1), y, x);
             }
-            string path = Path.Combine(Path.GetTempPath(), "autostat" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".csv");
-            File.WriteAllLines(path, lines);
-
-            Registry.CurrentUser.DeleteSubKeyTree("Software\\AutoStat", false);
-            AutoStatHost.Program.Start(path);
-            AutoStatRibbon ribbon = Globals.Ribbons.AutoStatRibbon;
-            Ui.WhenShown<frmSelectData>(f =>
-            {
-                Ui.Field<TextBox>(f, "txtRange").Text = "A1:C61";
-                Ui.Field<CheckBox>(f, "chkHeaders").Checked = true;
-                Ui.Field<CheckBox>(f, "chkTimeSeries").Checked = true;
-                Ui.Field<Button>(f, "btnOK").PerformClick();
-            });
-            ribbon.btnSelData.PerformClick();
-            Ui.WhenShown<frmAssignData>(f =>
-            {
-                ListBox data = Ui.Field<ListBox>(f, "lstData");
-                data.SelectedItem = "y";
-                Ui.Field<Button>(f, "btnFCAddOne").PerformClick();
-                data.ClearSelected();
-                data.SelectedItem = "x";
-                Ui.Field<Button>(f, "btnEXPAddOne").PerformClick();
-                Ui.Field<Button>(f, "btnOK").PerformClick();
-            });
-            ribbon.btnDefineData.PerformClick();
-            return ribbon;
+            AutoStatRibbon ribbon = DataJobsTests.Start(DataJobsTests.Csv(lines));
+            DataJobsTests.Select(ribbon, "A1:C61", "chkTimeSeries");
+            return DataJobsTests.Define(ribbon, new[] { "y" }, new[] { "x" });
         }
 
         private static frmScenariocs OpenScenarios(AutoStatRibbon ribbon)
@@ -107,9 +82,7 @@ namespace AutoStat.Tests
         {
             Ui.Run(() =>
             {
-                Registry.CurrentUser.DeleteSubKeyTree("Software\\AutoStat", false);
-                AutoStatHost.Program.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.csv"));
-                Globals.Ribbons.AutoStatRibbon.btnAbout.PerformClick();
+                DataJobsTests.Start(DataJobsTests.Sample).btnAbout.PerformClick();
 
                 frmAbout about = Application.OpenForms.OfType<frmAbout>().Single();
                 Assert.Equal("Trial", Ui.Field<Label>(about, "lblLicenseType").Text);
