@@ -360,31 +360,20 @@ namespace AutoStat
                 string[] periods = xAxisValues.Skip(horizon).Take(horizon).ToArray();
 
                 Range cellO = (Range)Globals.ThisAddIn.mOutputSheet.Cells[Globals.ThisAddIn.mOutputRange.Row, Globals.ThisAddIn.mOutputRange.Column];
-                Range rng = null;
                 if (!chkOutData.Checked)
                 {
-                    cellO.Value = "Scenario Analysis: " + varName + " (" + cmbModel.Text + ")";
-                    cellO.Font.Bold = true;
-                    // The table starts a row below the title: a header row, then one row per
-                    // forecast period.
-                    rng = Globals.ThisAddIn.mOutputSheet.get_Range(cellO.Cells[2, 1], cellO.Cells[horizon + 2, forecasts.Length + 1]);
-                    rng.Borders.LineStyle = XlLineStyle.xlContinuous;
-                    rng.Borders.Weight = 2d;
-                    rng.Cells[1, 1] = "Period";
-                    rng.Cells[1, 2] = "Base";
-                    for (int i = 0; i < lstScenarios.Items.Count; i++)
-                    {
-                        rng.Cells[1, i + 3] = lstScenarios.Items[i].ToString();
-                    }
+                    // Under the title a header row, then one row per forecast period.
+                    string[] headers = new[] { "Period", "Base" }.Concat(lstScenarios.Items.Cast<object>().Select(item => item.ToString())).ToArray();
+                    object[,] cells = new object[horizon, headers.Length];
                     for (int j = 0; j < horizon; j++)
                     {
-                        rng.Cells[j + 2, 1] = periods[j];
+                        cells[j, 0] = periods[j];
                         for (int i = 0; i < forecasts.Length; i++)
                         {
-                            rng.Cells[j + 2, i + 2] = forecasts[i][j];
+                            cells[j, i + 1] = forecasts[i][j];
                         }
                     }
-                    rng.Columns.AutoFit();
+                    Globals.Ribbons.AutoStatRibbon.WriteTable(Globals.ThisAddIn.mOutputSheet, cellO.Row, cellO.Column, "Scenario Analysis: " + varName + " (" + cmbModel.Text + ")", headers, cells);
                 }
 
                 // Placed by Excel's standard column width (48 points) and row height (15 points):
@@ -405,8 +394,9 @@ namespace AutoStat
                     }
                     else
                     {
-                        line.Values = Globals.ThisAddIn.mOutputSheet.get_Range(rng.Cells[2, i + 2], rng.Cells[horizon + 1, i + 2]);
-                        line.XValues = Globals.ThisAddIn.mOutputSheet.get_Range(rng.Cells[2, 1], rng.Cells[horizon + 1, 1]);
+                        // The table's periods and forecasts start two rows below the title.
+                        line.Values = Globals.ThisAddIn.mOutputSheet.get_Range(cellO.Cells[3, i + 2], cellO.Cells[horizon + 2, i + 2]);
+                        line.XValues = Globals.ThisAddIn.mOutputSheet.get_Range(cellO.Cells[3, 1], cellO.Cells[horizon + 2, 1]);
                     }
                 }
             }
