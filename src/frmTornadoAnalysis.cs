@@ -24,11 +24,11 @@ namespace AutoStat
 
             this.Refresh();
             Globals.ThisAddIn.LoadData();
-            // Header 0 is left out of the list, and so are the variables the VAR does not hold: the
-            // list is the forecast variables, mMatrix's columns.
+            // Header 0 is left out of the list, and so are the columns that are not variables: the
+            // list is the forecast variables and the explanatory ones, the causality VAR's columns.
             for (int i = 0; i < Globals.ThisAddIn.mColumnHeaders.Count; i++)
             {
-                if (i >= 1 && Globals.ThisAddIn.mForecastColumnHeaders.Contains(Globals.ThisAddIn.mColumnHeaders[i]))
+                if (i >= 1 && (Globals.ThisAddIn.mForecastColumnHeaders.Contains(Globals.ThisAddIn.mColumnHeaders[i]) || (Globals.ThisAddIn.mHasExog && Globals.ThisAddIn.mExogenColumnHeaders.Contains(Globals.ThisAddIn.mColumnHeaders[i]))))
                 {
                     this.lstFrom.Items.Add(Globals.ThisAddIn.mColumnHeaders[i].ToString());
                 }
@@ -128,7 +128,10 @@ namespace AutoStat
                 }
             }
 
-            var mMatrix = Globals.ThisAddIn.mMatrix;
+            // The explanatory variables are causes to test too: the VAR holds their columns after
+            // the forecast variables'.
+            var mMatrix = Globals.ThisAddIn.mHasExog ? Globals.ThisAddIn.mMatrix.Append(Globals.ThisAddIn.mMtInputExog) : Globals.ThisAddIn.mMatrix;
+            var mHeaders = Globals.ThisAddIn.mForecastColumnHeaders.Concat(Globals.ThisAddIn.mHasExog ? Globals.ThisAddIn.mExogenColumnHeaders : Enumerable.Empty<string>()).ToList();
             var X = Globals.ThisAddIn.mDtInputData.Rows.Count;
             // Y counts the VAR's variables, mMatrix's columns; the loops below match names against
             // their headers and store j - 1 as a zero-based variable index.
@@ -152,7 +155,7 @@ namespace AutoStat
             MathNet.Numerics.LinearAlgebra.Matrix<double> Y_estim = new MathNet.Numerics.LinearAlgebra.Double.DenseMatrix(Periods, Y);
             MathNet.Numerics.LinearAlgebra.Matrix<double> U = new MathNet.Numerics.LinearAlgebra.Double.DenseMatrix(Periods, Y);
 
-            STAT.VAR(mMatrix, P, Error, ref C, ref A, ref Phi_L, ref Z, ref Y_estim, ref U, Globals.ThisAddIn.mForecastType.ToLower(), Globals.ThisAddIn.mFrequency, (Globals.ThisAddIn.mHasExog ? Globals.ThisAddIn.mMtInputExog : null));
+            STAT.VAR(mMatrix, P, Error, ref C, ref A, ref Phi_L, ref Z, ref Y_estim, ref U, Globals.ThisAddIn.mForecastType.ToLower(), Globals.ThisAddIn.mFrequency, null);
             double[] F_Res = null; double[] F_array = null; 
             string topVarName = "", botVarName = "";
             // Builds the comma list of every unselected variable for the table labels. The ternary
@@ -174,7 +177,7 @@ namespace AutoStat
             {
                 for (int j = 1; j <= Y; j++)
                 {
-                    if(lstFrom.SelectedItems[i].ToString() == Globals.ThisAddIn.mForecastColumnHeaders[j - 1]) {
+                    if(lstFrom.SelectedItems[i].ToString() == mHeaders[j - 1]) {
                         topCntrl[i] = j - 1; break;
                     }
                 }
@@ -187,7 +190,7 @@ namespace AutoStat
             {
                 for (int j = 1; j <= Y; j++)
                 {
-                    if (lstFrom.Items[i].ToString() != lstFrom.SelectedItem.ToString() && lstFrom.Items[i].ToString() == Globals.ThisAddIn.mForecastColumnHeaders[j - 1])
+                    if (lstFrom.Items[i].ToString() != lstFrom.SelectedItem.ToString() && lstFrom.Items[i].ToString() == mHeaders[j - 1])
                     {
                         botCntrl[botIndex++] = j - 1; break;
                     }

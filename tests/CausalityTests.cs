@@ -11,9 +11,9 @@ namespace AutoStat.Tests
         /// <summary>
         /// Opens a workbook of 200 seeded rows: Temp is noise; Promo is an AR(2) whose second lag
         /// is strong; Demand follows its own lag and Promo's first lag. Selects it with headers and
-        /// defines Demand and Promo as forecast variables, Temp as explanatory when asked.
+        /// defines Demand and Promo as forecast variables, or Demand alone with Promo explanatory.
         /// </summary>
-        private static AutoStatRibbon Define(bool withTemp)
+        private static AutoStatRibbon Define(bool promoExplanatory)
         {
             Random r = new Random(7);
             Func<double> e = () => Math.Sqrt(-2 * Math.Log(1 - r.NextDouble())) * Math.Cos(2 * Math.PI * r.NextDouble());
@@ -31,7 +31,8 @@ namespace AutoStat.Tests
             }
             AutoStatRibbon ribbon = DataJobsTests.Start(DataJobsTests.Csv(lines));
             DataJobsTests.Select(ribbon, "A1:C201", null);
-            return DataJobsTests.Define(ribbon, new[] { "Demand", "Promo" }, withTemp ? new[] { "Temp" } : new string[0]);
+            return promoExplanatory ? DataJobsTests.Define(ribbon, new[] { "Demand" }, new[] { "Promo" })
+                : DataJobsTests.Define(ribbon, new[] { "Demand", "Promo" }, new string[0]);
         }
 
         /// <summary>
@@ -77,7 +78,7 @@ namespace AutoStat.Tests
         }
 
         [Fact]
-        public void CausalityTestWithAnExplanatoryVariableListsAndTestsOnlyTheVarsVariables()
+        public void CausalityTestOfOneForecastVariableTestsTheExplanatoryOneAsItsCause()
         {
             Ui.Run(() =>
             {
@@ -87,7 +88,11 @@ namespace AutoStat.Tests
                     Assert.Equal(new[] { "Demand", "Promo" }, Ui.Field<ListBox>(f, "lstFrom").Items.Cast<string>());
                     Choose(f, "Demand", null, "A1");
                 });
+                // Only Promo's lags leave Demand's equation; the instantaneous test has Promo alone.
+                Assert.Equal("Degrees of freedom 1 = " + Globals.ThisAddIn.mVARLag, Cell("A3"));
+                Assert.Equal("Null Hypothesis: Promo Do not Granger-causes Demand", Cell("A5"));
                 Assert.Equal(new[] { "Promo => Demand", "Reject H0" }, new[] { Cell("A7"), Cell("D7") });
+                Assert.Equal("Degrees of freedom: 1", Cell("A11"));
             });
         }
 
