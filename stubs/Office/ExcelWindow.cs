@@ -147,14 +147,28 @@ namespace Microsoft.Office.Interop.Excel
             return control;
         }
 
+        /// <summary>
+        /// Runs a button's handler as Excel's add-in runtime does: what it throws is shown and
+        /// Excel goes on. A form that the click opened writes when its OK is clicked, so the
+        /// sheets are shown again when it closes.
+        /// </summary>
         private void ClickButton(RibbonButton button)
         {
+            List<Form> open = System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList();
             try
             {
                 button.PerformClick();
             }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.GetType().Name + ": " + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
+                foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Except(open))
+                {
+                    form.FormClosed += (s, e) => RefreshView();
+                }
                 RefreshView();
             }
         }
