@@ -402,6 +402,7 @@ namespace AutoStat
             }
             if (!validLicense)
             {
+                Globals.ThisAddIn.mValidLicense = false;
                 MessageBox.Show(errorMessage, "AutoStat", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 DisableDataButtons();
             }

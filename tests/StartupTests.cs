@@ -40,8 +40,12 @@ namespace AutoStat.Tests
             });
         }
 
-        [Fact]
-        public void ExpiredTrialDisablesEveryDataButton()
+        // A 30-day trial whose stored expiry lies 60 days ahead (the clock set back) is refused as
+        // an expired one is, and Select Data stays off after the host opens the sample.
+        [Theory]
+        [InlineData("2020/01/31", "trial period has expired")]
+        [InlineData(null, "Outside of licensed period")]
+        public void ExpiredTrialDisablesEveryDataButton(string expiresOn, string message)
         {
             Ui.Run(() =>
             {
@@ -49,12 +53,13 @@ namespace AutoStat.Tests
                 SimpleAES aes = new SimpleAES();
                 ModifyRegistry reg = new ModifyRegistry();
                 reg.Write("License", aes.Encrypt("Trial;1.0.0.0;Evaluation;TempKey;30"));
-                reg.Write("Validation", aes.Encrypt("2020/01/01;2020/01/31;2020/01/01;2020/01/01;1"));
+                expiresOn = expiresOn ?? DateTime.UtcNow.AddDays(60).ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
+                reg.Write("Validation", aes.Encrypt("2020/01/01;" + expiresOn + ";2020/01/01;2020/01/01;1"));
 
                 AutoStatHost.Program.Start(Sample);
                 AutoStatRibbon ribbon = Globals.Ribbons.AutoStatRibbon;
 
-                Assert.Contains(Ui.Messages, m => m.Contains("trial period has expired"));
+                Assert.Contains(Ui.Messages, m => m.Contains(message));
                 Assert.Equal("■ Expired ■", ribbon.label2.Label);
                 Assert.Equal("Please Purchase", ribbon.label3.Label);
                 Assert.All(DataButtons(ribbon), b => Assert.False(b.Enabled, b.Label));
