@@ -602,8 +602,7 @@ namespace AutoStat
             if (Globals.ThisAddIn.mHasExog)
             {
                 Matrix<double> VARInput1 = new DenseMatrix(r1, intCol * (intThisLag + 1) + varIntercept + varSeasaonlity - 1 + Globals.ThisAddIn.mMtInputExog.ColumnCount);
-                VARInput = MatrixData;
-                VARInput.Append(Globals.ThisAddIn.mMtInputExog);
+                VARInput = MatrixData.Append(Globals.ThisAddIn.mMtInputExog);
                 // The exogenous columns for the held-out rows are taken from the forecast input.
                 // They start after the dependent columns and cover the same tail as ofsRows.
                 Globals.ThisAddIn.mMtOutOfSampleExog = Globals.ThisAddIn.mMtInputForecast.SubMatrix(ofsRows, Globals.ThisAddIn.mDtForecastVariables.Rows.Count - ofsRows, Globals.ThisAddIn.mDtForecastVariables.Columns.Count - 1, Globals.ThisAddIn.mMtInputExog.ColumnCount);

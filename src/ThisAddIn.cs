@@ -548,7 +548,7 @@ namespace AutoStat
                         PAG.StatModel pag = new PAG.StatModel();
 
                         // Obtain the results
-                        pag.VAR_forecast(exogenData, lag, fhorizon, ref result, ref res, ref epsilon, 1, ci, forecastType.ToLower(), (Globals.ThisAddIn.mHasSeason ? Globals.ThisAddIn.mFrequency : 1), null, null);
+                        pag.VAR_forecast(exogenData, lag, fhorizon, ref result, ref res, ref epsilon, start, ci, forecastType.ToLower(), (Globals.ThisAddIn.mHasSeason ? Globals.ThisAddIn.mFrequency : 1), null, null);
 
                         break;
                     }
@@ -893,6 +893,7 @@ namespace AutoStat
             else
             {
                 Globals.ThisAddIn.mDtExogenVariables = null;
+                Globals.ThisAddIn.mMtInputExog = null;
                 Globals.ThisAddIn.mHasExog = false;
             }
 

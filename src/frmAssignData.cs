@@ -211,13 +211,13 @@ namespace AutoStat
             // This sets the seasonal frequency from the data: 1 means no season, and 24, 48, 52,
             // 12 and 4 select the matching combo entry. Any other value falls to "Undefined".
             Globals.ThisAddIn.mFrequency = Globals.ThisAddIn.AutoGenerateSeasonality(rangeTable);
+                DateTime.TryParse(rangeTable.Rows[0][0].ToString(), out stDate);
+                DateTime.TryParse(rangeTable.Rows[rangeTable.Rows.Count - 1][0].ToString(), out ndDate);
                 if (Globals.ThisAddIn.mFrequency == 1) { Globals.ThisAddIn.mHasSeason = false; }
                 else { Globals.ThisAddIn.mHasSeason = true; }
                 switch (Globals.ThisAddIn.mFrequency)
                 {
                     case 1:
-                        // stDate and ndDate are only parsed from rangeTable further down. This
-                        // test reads whatever values the fields held before that parse.
                         if (stDate.Year>1900 && ndDate.Year>1900)
                     {cmbFrequency.SelectedIndex = 6;}
                         else {cmbFrequency.SelectedIndex = 0;}
@@ -242,19 +242,14 @@ namespace AutoStat
                         break;
                 }
 
-                DateTime.TryParse(rangeTable.Rows[0][0].ToString(), out stDate);
-                DateTime.TryParse(rangeTable.Rows[rangeTable.Rows.Count - 1][0].ToString(), out ndDate);
-
               // The year 1900 threshold tells a real date apart from a failed parse, because
               // TryParse leaves DateTime.MinValue, year 1. It also excludes plain numbers that
               // parse to early dates.
               if (stDate.Year>1900 && ndDate.Year>1900)  {
 
-                    // "hh" is the 12-hour clock with no AM/PM marker, so 01:00 and 13:00 show the
-                    // same text.
-                    txtRangeFrom.Text = stDate.ToString("dd-MMM-yy hh:mm");
+                    txtRangeFrom.Text = stDate.ToString("dd-MMM-yy HH:mm");
 
-                    txtRangeTo.Text = ndDate.ToString("dd-MMM-yy hh:mm");
+                    txtRangeTo.Text = ndDate.ToString("dd-MMM-yy HH:mm");
 
                     switch (Globals.ThisAddIn.mFrequency)
                     {
@@ -263,27 +258,27 @@ namespace AutoStat
                             break;
                         case 24:
                             txtFCastFrom.Text =
-                                (ndDate.AddHours(1)).ToString("dd-MMM-yy hh:mm");
+                                (ndDate.AddHours(1)).ToString("dd-MMM-yy HH:mm");
                             lblUnitsAhead.Text = "Hours ahead.";
                             break;
                         case 48:
                             txtFCastFrom.Text =
-                                (ndDate.AddMinutes(30)).ToString("dd-MMM-yy hh:mm");
+                                (ndDate.AddMinutes(30)).ToString("dd-MMM-yy HH:mm");
                             lblUnitsAhead.Text = "½ Hours ahead.";
                             break;
                         case 52:
                             txtFCastFrom.Text =
-                                (ndDate.AddDays(7)).ToString("dd-MMM-yy hh:mm");
+                                (ndDate.AddDays(7)).ToString("dd-MMM-yy HH:mm");
                             lblUnitsAhead.Text = "Weeks ahead.";
                             break;
                         case 12:
                             txtFCastFrom.Text =
-                                (ndDate.AddMonths(1)).ToString("dd-MMM-yy hh:mm");
+                                (ndDate.AddMonths(1)).ToString("dd-MMM-yy HH:mm");
                             lblUnitsAhead.Text = "Months ahead.";
                             break;
                         case 4:
                             txtFCastFrom.Text =
-                                (ndDate.AddMonths(3)).ToString("dd-MMM-yy hh:mm");
+                                (ndDate.AddMonths(3)).ToString("dd-MMM-yy HH:mm");
                             lblUnitsAhead.Text = "Quarters ahead.";
                             break;
                         default:
@@ -456,6 +451,36 @@ namespace AutoStat
 
             errorProvider1.Clear();
 
+            // This maps the combo index back to periods per cycle. Both "Undefined" (0) and
+            // "Yearly" (6) map to 1, so the two cannot be told apart after this point.
+            switch (cmbFrequency.SelectedIndex)
+            {
+                case 0:
+                    Globals.ThisAddIn.mFrequency = 1;
+                    break;
+                case 1:
+                    Globals.ThisAddIn.mFrequency = 24;
+                    break;
+                case 2:
+                    Globals.ThisAddIn.mFrequency = 48;
+                    break;
+                case 3:
+                    Globals.ThisAddIn.mFrequency = 52;
+                    break;
+                case 4:
+                    Globals.ThisAddIn.mFrequency = 12;
+                    break;
+                case 5:
+                    Globals.ThisAddIn.mFrequency = 4;
+                    break;
+                case 6:
+                    Globals.ThisAddIn.mFrequency = 1;
+                    break;
+                default:
+                    Globals.ThisAddIn.mFrequency = 1;
+                    break;
+            }
+
             // A horizon of zero means the user gave an end date in txtFCastTo instead of a number
             // of periods.
             if (txtFreqAhead.Value == 0)
@@ -550,36 +575,6 @@ namespace AutoStat
 
             try
             {
-
-                // This maps the combo index back to periods per cycle. Both "Undefined" (0) and
-                // "Yearly" (6) map to 1, so the two cannot be told apart after this point.
-                switch (cmbFrequency.SelectedIndex)
-                {
-                    case 0:
-                        Globals.ThisAddIn.mFrequency = 1;
-                        break;
-                    case 1:
-                        Globals.ThisAddIn.mFrequency = 24;
-                        break;
-                    case 2:
-                        Globals.ThisAddIn.mFrequency = 48;
-                        break;
-                    case 3:
-                        Globals.ThisAddIn.mFrequency = 52;
-                        break;
-                    case 4:
-                        Globals.ThisAddIn.mFrequency = 12;
-                        break;
-                    case 5:
-                        Globals.ThisAddIn.mFrequency = 4;
-                        break;
-                    case 6:
-                        Globals.ThisAddIn.mFrequency = 1;
-                        break;
-                    default:
-                        Globals.ThisAddIn.mFrequency = 1;
-                        break;
-                }
 
                 // The existing tables are emptied and reused where present. mDtInputData is still
                 // replaced by a copy of rangeTable a few lines below.
@@ -739,6 +734,7 @@ namespace AutoStat
                 else
                 {
                     Globals.ThisAddIn.mDtExogenVariables = null;
+                    Globals.ThisAddIn.mMtInputExog = null;
                     Globals.ThisAddIn.mHasExog = false;
                 }
 
@@ -881,6 +877,7 @@ namespace AutoStat
                  // Any failure above ends the handler here. The dialog stays open, and btnOK
                  // remains disabled if it had already been switched off.
                  Globals.ThisAddIn.ShowErrorDialog(ex.Message + "\n\nStack Trace:\n" + ex.StackTrace);
+                this.DialogResult = System.Windows.Forms.DialogResult.None;
                 return;
             }
         }

@@ -57,7 +57,7 @@ namespace AutoStat
                     txtSheetName.Focus();
                     return;
                 }
-                foreach (Excel.Worksheet sheet in app.Sheets)
+                foreach (Excel.Worksheet sheet in app.Worksheets)
                 {
                     if (sheet.Name == txtSheetName.Text.Trim())
                     {
@@ -89,7 +89,16 @@ namespace AutoStat
                 Globals.ThisAddIn.mOutput = "Range";
                 Globals.ThisAddIn.mOutputCell = txtOutCell.Text;
                 Globals.ThisAddIn.mOutputSheet = Globals.ThisAddIn.Application.ActiveSheet;
-                Globals.ThisAddIn.mOutputRange = (Excel.Range)this.activeSheet.get_Range(txtOutCell.Text.Trim(), Type.Missing);
+                try
+                {
+                    Globals.ThisAddIn.mOutputRange = (Excel.Range)this.activeSheet.get_Range(txtOutCell.Text.Trim(), Type.Missing);
+                }
+                catch (Exception)
+                {
+                    errorProvider1.SetError(btnRange3, "Please select a valid Output Cell/Range !");
+                    txtOutCell.Focus();
+                    return;
+                }
             }
 
             RunModel();

@@ -120,7 +120,7 @@ namespace AutoStat
 
             //Find Out If Sheet Exists
             bool rtFnd = false;
-            foreach (Worksheet ws in app.Sheets)
+            foreach (Worksheet ws in app.Worksheets)
             {
                 if (ws.Name == "AutoStatScenarios")
                 {
@@ -286,7 +286,7 @@ namespace AutoStat
                     txtSheetName.Focus();
                     return;
                 }
-                foreach (Worksheet sheet in app.Sheets)
+                foreach (Worksheet sheet in app.Worksheets)
                 {
                     if (sheet.Name == txtSheetName.Text.Trim())
                     {
@@ -319,7 +319,16 @@ namespace AutoStat
                 // The cell is on the sheet the form opened on, where the scenario ranges are read
                 // too.
                 Globals.ThisAddIn.mOutputSheet = activeSheet;
-                Globals.ThisAddIn.mOutputRange = (Range)this.activeSheet.get_Range(txtOutCell.Text.Trim(), Type.Missing);
+                try
+                {
+                    Globals.ThisAddIn.mOutputRange = (Range)this.activeSheet.get_Range(txtOutCell.Text.Trim(), Type.Missing);
+                }
+                catch (Exception)
+                {
+                    errorProvider1.SetError(btnRange3, "Please select a valid Output Cell/Range !");
+                    txtOutCell.Focus();
+                    return;
+                }
             }
 
             try
@@ -432,8 +441,6 @@ namespace AutoStat
             // is not detected as a duplicate.
             for (int j = 0; j < dtScenarios.Rows.Count; j++)
             {
-                // The stored name is compared with the trimmed text, but the untrimmed text is
-                // what gets added to the list.
                 if (dtScenarios.Rows[j][0].ToString() == txtScnName.Text.Trim())
                     fnd = true;
             }
@@ -445,7 +452,7 @@ namespace AutoStat
             }
             else
             {
-                lstScenarios.Items.Add(txtScnName.Text);
+                lstScenarios.Items.Add(txtScnName.Text.Trim());
                 lstScenarios.SelectedIndex = lstScenarios.Items.Count - 1;
                 txtScnName.Text = "";
             }
@@ -474,16 +481,19 @@ namespace AutoStat
             errorProvider1.Clear();
             if (lstScenarios.Items.Count > 0 && lstScenarios.SelectedItem.ToString().Length > 0 && MessageBox.Show("Are you sure you want to delete this Scenario ?", "AutoStat", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
-
+                // The name is kept before its list item goes, which clears the selection.
+                string scnName = lstScenarios.SelectedItem.ToString();
                 for (int j = 0; j < dtScenarios.Rows.Count; j++)
                 {
-                    if (dtScenarios.Rows[j][0].ToString() == lstScenarios.SelectedItem.ToString())
+                    if (dtScenarios.Rows[j][0].ToString() == scnName)
                     {
                         dtScenarios.Rows[j].Delete();
+                        // Delete removes an added row outright, so the next row is now at j.
+                        j--;
 
                         for (int i = 0; i < lstScenarios.Items.Count; i++)
                         {
-                            if (lstScenarios.Items[i].ToString() == lstScenarios.SelectedItem.ToString())
+                            if (lstScenarios.Items[i].ToString() == scnName)
                                 lstScenarios.Items.RemoveAt(i);
                         }
                     }
@@ -536,7 +546,7 @@ namespace AutoStat
 
                 // Only the first cell is type-checked. A header cell reads back as a string, which
                 // fails this test.
-                if (range.Cells[1][1].Value.GetType().ToString().ToLower().Contains("double") == false)
+                if (range.Cells[1][1].Value == null || range.Cells[1][1].Value.GetType().ToString().ToLower().Contains("double") == false)
                 {
                     errorProvider1.SetError(btnRange, "AutoStat detected Non Numeric Data in the explanatory variable forecast. Please do not include headers in this range) !");
                     txtRange.Focus();
@@ -793,7 +803,7 @@ namespace AutoStat
             }
             if (userRange != null && userRange.get_Address(Missing.Value, Missing.Value, XlReferenceStyle.xlA1) != null)
             {
-                txtRange.Text = userRange.get_Address(Missing.Value, Missing.Value, XlReferenceStyle.xlA1);
+                txtRange.Text = "'" + userRange.Worksheet.Name + "'!" + userRange.get_Address(Missing.Value, Missing.Value, XlReferenceStyle.xlA1);
             }
 
         }
@@ -1164,12 +1174,12 @@ namespace AutoStat
                     // The time is shown only when the source dates carry one. The same text is
                     // used for the combo items, and those items are compared as strings with the
                     // stored from/to labels.
-                    txtXAxisVal = (Globals.ThisAddIn.mHasTimeInDateField == false ? System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy") : System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy hh:mm"));
+                    txtXAxisVal = (Globals.ThisAddIn.mHasTimeInDateField == false ? System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy") : System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy HH:mm"));
                     xAxisValuesList.Add(txtXAxisVal);
                     if (i >= Globals.ThisAddIn.mForecastHorizon)
                     {
-                        cmbFrom.Items.Add((Globals.ThisAddIn.mHasTimeInDateField == false ? System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy") : System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy hh:mm")));
-                        cmbTo.Items.Add((Globals.ThisAddIn.mHasTimeInDateField == false ? System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy") : System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy hh:mm")));
+                        cmbFrom.Items.Add((Globals.ThisAddIn.mHasTimeInDateField == false ? System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy") : System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy HH:mm")));
+                        cmbTo.Items.Add((Globals.ThisAddIn.mHasTimeInDateField == false ? System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy") : System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy HH:mm")));
                     }
                 }
                 else
@@ -1268,6 +1278,12 @@ namespace AutoStat
 
 
 
+                // The last preview's legend labels, and the fonts made for them, are released.
+                foreach (Label legend in panel1.Controls.Cast<Label>().ToList())
+                {
+                    legend.Font.Dispose();
+                    legend.Dispose();
+                }
                 panel1.Controls.Clear();
                 Label lbl1 = new Label();
                 Label lbl2 = new Label();
@@ -1384,6 +1400,11 @@ namespace AutoStat
                         {
                             if (dtScenarios.Rows[z][0].ToString() == lstScenarios.Items[currLine].ToString() && dtScenarios.Rows[z][1].ToString() == lstExpVariables.Items[y].ToString())
                             {
+                                // The span saved with this scenario's row, which the editor shows
+                                // for it: a label no longer listed gives the whole horizon.
+                                int applyFrom = cmbFrom.Items.IndexOf(dtScenarios.Rows[z][11].ToString());
+                                int applyTo = cmbTo.Items.IndexOf(dtScenarios.Rows[z][12].ToString());
+                                if (applyTo < 0) { applyTo = Globals.ThisAddIn.mForecastHorizon - 1; }
                                 for (int x = 0; x < exogenForecast3.RowCount; x++)
                                 {
                                     // freqUnit converts a change quoted per chosen unit into a
@@ -1394,9 +1415,9 @@ namespace AutoStat
                                         if (dtScenarios.Rows[z][3].ToString().Length > 0)
                                         {
                                             DataTable rtInput = Globals.ThisAddIn.ConvertRangeToDataTable(activeSheet.Range[dtScenarios.Rows[z][3].ToString()], false, false, false);
-                                            // cmbFrom/cmbTo index the forecast rows directly. Rows
-                                            // outside the span keep the base value.
-                                            if (x >= cmbFrom.SelectedIndex && x <= cmbTo.SelectedIndex)
+                                            // The span's indices are forecast rows. Rows outside
+                                            // the span keep the base value.
+                                            if (x >= applyFrom && x <= applyTo)
                                             {
                                                 exogenForecast3[x, y] = System.Convert.ToDouble(rtInput.Rows[x][1].ToString());
                                             }
@@ -1406,7 +1427,7 @@ namespace AutoStat
                                     {
                                         if (dtScenarios.Rows[z][6].ToString() != "" && dtScenarios.Rows[z][6].ToString() != "0")
                                         {
-                                            if (x >= cmbFrom.SelectedIndex && x <= cmbTo.SelectedIndex)
+                                            if (x >= applyFrom && x <= applyTo)
                                             {
                                                 // Options are applied in sequence on the same cell:
                                                 // fixed, then percent/amount, then average. If
@@ -1423,7 +1444,7 @@ namespace AutoStat
                                         {
                                             if (dtScenarios.Rows[z][9].ToString() == "Pcnt")
                                             {
-                                                if (x >= cmbFrom.SelectedIndex && x <= cmbTo.SelectedIndex)
+                                                if (x >= applyFrom && x <= applyTo)
                                                 {
                                                     // Example: a base of 200, 5 "Pcnt" and freqUnit 1
                                                     // give 200 + 200 × 0.05 × 1 = 210.
@@ -1436,7 +1457,7 @@ namespace AutoStat
                                             }
                                             else
                                             {
-                                                if (x >= cmbFrom.SelectedIndex && x <= cmbTo.SelectedIndex)
+                                                if (x >= applyFrom && x <= applyTo)
                                                 {
                                                     // Example: an "Amt" of 12 per "Year" on monthly data
                                                     // gives freqUnit 0.083333, so about 1 is added each
@@ -1472,7 +1493,7 @@ namespace AutoStat
                                             }
                                             if (iL_Avg > 0)
                                             {
-                                                if (x >= cmbFrom.SelectedIndex && x <= cmbTo.SelectedIndex)
+                                                if (x >= applyFrom && x <= applyTo)
                                                 {
                                                     exogenForecast3[x, y] = (iL_Sum / iL_Avg);
                                                 }
@@ -1786,7 +1807,7 @@ namespace AutoStat
                             freqUnit = 8736;
                             break;
                         case 4:
-                            freqUnit = 2912;
+                            freqUnit = 2184;
                             break;
                         case 12:
                             freqUnit = 728;
@@ -1810,7 +1831,7 @@ namespace AutoStat
                             freqUnit = 17472;
                             break;
                         case 4:
-                            freqUnit = 5824;
+                            freqUnit = 4368;
                             break;
                         case 12:
                             freqUnit = 1456;
@@ -1834,7 +1855,7 @@ namespace AutoStat
                             freqUnit = 52;
                             break;
                         case 4:
-                            freqUnit = 17.3333;
+                            freqUnit = 13;
                             break;
                         case 12:
                             freqUnit = 4.3333;
@@ -1885,7 +1906,7 @@ namespace AutoStat
                             freqUnit = 1;
                             break;
                         case 12:
-                            freqUnit = 0.230769;
+                            freqUnit = 0.333333;
                             break;
                         case 24:
                             freqUnit = 0.000457875;
@@ -1915,7 +1936,7 @@ namespace AutoStat
                             freqUnit = 0.000114469;
                             break;
                         case 48:
-                            freqUnit = 0.0000057234;
+                            freqUnit = 0.000057234;
                             break;
                         case 52:
                             freqUnit = 0.0192307;

@@ -58,6 +58,12 @@ namespace AutoStat
         {
             errorProvider1.Clear();
 
+            if (lstFrom.SelectedItems.Count != 1)
+            {
+                errorProvider1.SetError(lstFrom, "Please select one forecast/dependent variable assumed to change");
+                return;
+            }
+
             if (rdoOutSheet.Checked == true)
             {
                 if (txtSheetName.Text.Length == 0)
@@ -68,7 +74,7 @@ namespace AutoStat
                 }
                 // Compared against the trimmed name, while the new sheet is named with the
                 // untrimmed text.
-                foreach (Excel.Worksheet sheet in app.Sheets)
+                foreach (Excel.Worksheet sheet in app.Worksheets)
                 {
                     if (sheet.Name == txtSheetName.Text.Trim())
                     {
@@ -104,15 +110,18 @@ namespace AutoStat
                 // active when the dialog opened, not against a sheet chosen later.
                 Globals.ThisAddIn.mOutputCell = txtOutCell.Text;
                 Globals.ThisAddIn.mOutputSheet = Globals.ThisAddIn.Application.ActiveSheet; ;
-                Globals.ThisAddIn.mOutputRange = (Excel.Range)this.activeSheet.get_Range(txtOutCell.Text.Trim(), Type.Missing);
+                try
+                {
+                    Globals.ThisAddIn.mOutputRange = (Excel.Range)this.activeSheet.get_Range(txtOutCell.Text.Trim(), Type.Missing);
+                }
+                catch (Exception)
+                {
+                    errorProvider1.SetError(btnRange3, "Please select a valid Output Cell/Range !");
+                    txtOutCell.Focus();
+                    return;
+                }
             }
 
-
-            if (lstFrom.SelectedItems.Count == 0)
-            {
-                errorProvider1.SetError(lstFrom, "Please select one forecast/dependent variable assumed to change");
-                return;
-            }
             var STAT = new JALDANIA.StatModel();
             int Error = 1;
             // Error defaults to 1 and only changes when the first forecast row parses as a date; a
@@ -209,9 +218,8 @@ namespace AutoStat
             Excel.Range cell_1, cell_2, rng;
             Excel.Borders border;
 
-            // Only a single selected variable produces output; with two or more selected the
-            // handler returns after the new sheet or output range has already been set up, and the
-            // dialog stays open.
+            // Only a single selected variable gets this far: the check at the top keeps the dialog
+            // open, before any sheet is added, for none or several.
             if (lstFrom.SelectedItems.Count == 1)
             {
                 // F_Res must come back holding the statistic, both degrees of freedom and the
