@@ -72,7 +72,11 @@ namespace AutoStat.Tests
                 Assert.Equal(new[] { "Promo => Demand", "Reject H0", "Yes" }, new[] { Cell("A7"), Cell("D7"), Cell("E7") });
                 Assert.Equal("Promo not => Demand", Cell("A14"));
 
-                Run<frmTornadoAnalysis>(ribbon.btnTestCaus, f => Choose(f, "Promo", null, "H1"));
+                // An output cell that is no address keeps the dialog open, with the error shown.
+                frmTornadoAnalysis form = Run<frmTornadoAnalysis>(ribbon.btnTestCaus, f => Choose(f, "Promo", null, "not a cell"));
+                Assert.NotEmpty(Ui.Field<ErrorProvider>(form, "errorProvider1").GetError(Ui.Field<Button>(form, "btnRange3")));
+                Ui.Field<TextBox>(form, "txtOutCell").Text = "H1";
+                Ui.Field<Button>(form, "btnOK").PerformClick();
                 Assert.Equal(new[] { "Demand => Promo", "Fail to reject H0" }, new[] { Cell("H7"), Cell("K7") });
             });
         }

@@ -209,6 +209,56 @@ namespace AutoStat.Tests
         }
 
         [Fact]
+        public void DefineVariablesTakesTheChosenFrequencyDropsOldExplanatoryColumnsAndStaysOpenOnAFailure()
+        {
+            Ui.Run(() =>
+            {
+                // 40 months from Jan 2015 to Apr 2018: two series to forecast, an explanatory one,
+                // and one with a text value.
+                Random r = new Random(3);
+                string[] lines = new[] { "Date,a,b,c,d" }.Concat(Enumerable.Range(0, 40).Select(t => string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                    "{0:yyyy-MM-dd},{1:F3},{2:F3},{3:F3},{4}", new DateTime(2015, 1, 1).AddMonths(t), 10 + r.NextDouble(), 20 + r.NextDouble(), 30 + r.NextDouble(), t == 5 ? "n/a" : "1"))).ToArray();
+                AutoStatRibbon ribbon = Start(Csv(lines));
+                ThisAddIn addIn = Globals.ThisAddIn;
+                Select(ribbon, "A1:E21", "chkTimeSeries");
+                Define(ribbon, new[] { "a", "b" }, new[] { "c" });
+
+                // All 40 months without c, quarterly, up to a year after the last month.
+                Select(ribbon, "A1:E41", "chkTimeSeries");
+                Ui.WhenShown<frmAssignData>(f =>
+                {
+                    Ui.Field<ListBox>(f, "lstExplanatory").SelectedItem = "c";
+                    Ui.Field<Button>(f, "btnEXPRemOne").PerformClick();
+                    Ui.Field<ComboBox>(f, "cmbFrequency").SelectedItem = "Quarterly";
+                    Ui.Field<NumericUpDown>(f, "txtFreqAhead").Value = 0;
+                    Ui.Field<TextBox>(f, "txtFCastTo").Text = new DateTime(2019, 4, 1).ToString("dd-MMM-yy HH:mm");
+                    Ui.Field<Button>(f, "btnOK").PerformClick();
+                    if (f.DialogResult != DialogResult.OK)
+                    {
+                        Ui.Field<Button>(f, "btnCancel").PerformClick();
+                    }
+                });
+                ribbon.btnDefineData.PerformClick();
+                Assert.Empty(Ui.Messages);
+                Assert.Equal(new[] { 40, 4, 4 }, new[] { addIn.mMatrix.RowCount, addIn.mFrequency, addIn.mForecastHorizon });
+
+                // A text value among the explanatory ones is shown, and the dialog stays open.
+                bool stayedOpen = false;
+                Ui.WhenShown<frmAssignData>(f =>
+                {
+                    Ui.Field<ListBox>(f, "lstData").SelectedItem = "d";
+                    Ui.Field<Button>(f, "btnEXPAddOne").PerformClick();
+                    Ui.Field<Button>(f, "btnOK").PerformClick();
+                    stayedOpen = f.DialogResult != DialogResult.OK;
+                    Ui.Field<Button>(f, "btnCancel").PerformClick();
+                });
+                ribbon.btnDefineData.PerformClick();
+                Assert.True(stayedOpen);
+                Assert.NotEmpty(Ui.Messages);
+            });
+        }
+
+        [Fact]
         public void DataVisualizationDecomposesTheSeriesIntoPartsThatAddBack()
         {
             Ui.Run(() =>

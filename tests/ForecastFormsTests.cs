@@ -33,6 +33,12 @@ namespace AutoStat.Tests
 
                 Ui.Field<Button>(form, "btnOK").PerformClick();
                 Assert.NotEmpty(Ui.Field<ErrorProvider>(form, "errorProvider1").GetError(Ui.Field<Button>(form, "btnRange3")));
+                // So does a cell that is no address.
+                Ui.Field<RadioButton>(form, "rdoOutRange").Checked = true;
+                Ui.Field<TextBox>(form, "txtOutCell").Text = "not a cell";
+                Ui.Field<Button>(form, "btnOK").PerformClick();
+                Assert.NotEmpty(Ui.Field<ErrorProvider>(form, "errorProvider1").GetError(Ui.Field<Button>(form, "btnRange3")));
+                Assert.False(form.IsDisposed);
 
                 // A block picked in the input box keeps only its top-left cell.
                 Ui.WhenShown<Excel.InputBoxDialog>(d =>
@@ -84,6 +90,37 @@ namespace AutoStat.Tests
                 new PAG.StatModel().VAR_forecast(addIn.mMatrix, 2, h, ref expected, ref fitted, ref residuals, addIn.GetStarter(Convert.ToDateTime(addIn.mDtForecastVariables.Rows[0][0])), 0.95, "trend", 12, addIn.mMtInputExog, exogForecast);
                 Assert.Equal("Vector Auto Regression (VAR)", ForecastJobsTests.Cell(addIn.mOutputSheet, 1, 1));
                 Assert.Equal(expected.Column(0).ToArray(), Enumerable.Range(3, h).Select(r => (double)ForecastJobsTests.Cell(addIn.mOutputSheet, r, 2)));
+            });
+        }
+
+        [Fact]
+        public void ModelPerformanceScoresTheMachineLearningModelsOnTheExplanatoryColumnsToo()
+        {
+            Ui.Run(() =>
+            {
+                // y follows last month's x, which is noise: only a model that sees x predicts y.
+                Random r = new Random(11);
+                double x = 5;
+                string[] lines = new string[61];
+                lines[0] = "Date,y,x";
+                for (int t = 1; t <= 60; t++)
+                {
+                    double y = 5 + 2 * x + 0.01 * r.NextDouble();
+                    x = 10 * r.NextDouble();
+                    lines[t] = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1:F4},{2:F4}", new DateTime(2015, 1, 1).AddMonths(t - 1), y, x);
+                }
+                AutoStatRibbon ribbon = DataJobsTests.Start(DataJobsTests.Csv(lines));
+                DataJobsTests.Select(ribbon, "A1:C61", "chkTimeSeries");
+                DataJobsTests.Define(ribbon, new[] { "y" }, new[] { "x" });
+                ribbon.btnModelCompare.PerformClick();
+                frmModelPerformance form = Application.OpenForms.OfType<frmModelPerformance>().Single();
+                Ui.Field<RadioButton>(form, "rdoOutSheet").Checked = true;
+                Ui.Field<Button>(form, "btnOK").PerformClick();
+
+                Excel.Worksheet sheet = Globals.ThisAddIn.mOutputSheet;
+                int top = Globals.ThisAddIn.mForecastHorizon + 6;
+                int svr = Enumerable.Range(top + 2, 4).Single(row => (string)ForecastJobsTests.Cell(sheet, row, 2) == "Support Vector Regression");
+                Assert.True((double)ForecastJobsTests.Cell(sheet, svr, 3) > 0.9, "R² " + ForecastJobsTests.Cell(sheet, svr, 3));
             });
         }
 

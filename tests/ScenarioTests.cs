@@ -59,6 +59,10 @@ namespace AutoStat.Tests
                 Assert.Equal(10, Ui.Field<NumericUpDown>(form, "txtPcnt").Value);
                 Ui.Field<Button>(form, "btnOK").PerformClick();
                 Assert.NotEmpty(Ui.Field<ErrorProvider>(form, "errorProvider1").GetError(Ui.Field<Button>(form, "btnRange3")));
+                // So is a cell that is no address.
+                Ui.Field<TextBox>(form, "txtOutCell").Text = "not a cell";
+                Ui.Field<Button>(form, "btnOK").PerformClick();
+                Assert.NotEmpty(Ui.Field<ErrorProvider>(form, "errorProvider1").GetError(Ui.Field<Button>(form, "btnRange3")));
                 Ui.Field<TextBox>(form, "txtOutCell").Text = "E1";
                 Ui.Field<Button>(form, "btnOK").PerformClick();
 
@@ -74,6 +78,91 @@ namespace AutoStat.Tests
                 }
                 Excel.Chart chart = ((Excel.ChartObjects)data.ChartObjects(Type.Missing)).Item(1).Chart;
                 Assert.Equal(2, ((Excel.SeriesCollection)chart.SeriesCollection()).Count);
+            });
+        }
+
+        [Fact]
+        public void ScenariosKeepTheirUnitsSpansAndTheSheetOfTheirImportedRange()
+        {
+            Ui.Run(() =>
+            {
+                AutoStatRibbon ribbon = StartWithExplanatoryVariable();
+                int h = Globals.ThisAddIn.mForecastHorizon;
+                frmScenariocs form = OpenScenarios(ribbon);
+                ListBox scenarios = Ui.Field<ListBox>(form, "lstScenarios");
+                Action<string, int, string, int> save = (name, percent, unit, from) =>
+                {
+                    Ui.Field<TextBox>(form, "txtScnName").Text = name;
+                    Ui.Field<Button>(form, "btnScnAdd").PerformClick();
+                    Ui.Field<RadioButton>(form, "rdoRV2").Checked = true;
+                    Ui.Field<RadioButton>(form, "rdoAF3").Checked = true;
+                    Ui.Field<NumericUpDown>(form, "txtPcnt").Value = percent;
+                    Ui.Field<ComboBox>(form, "cmbFrequency").SelectedItem = unit;
+                    Ui.Field<ComboBox>(form, "cmbFrom").SelectedIndex = from;
+                    Ui.Field<Button>(form, "btnScnSave").PerformClick();
+                };
+
+                // 30% a quarter is 10% a month; saving reloads the first scenario.
+                save("Quarterly", 30, "Quarter", 0);
+                for (int i = 0; i < h; i++)
+                {
+                    Assert.Equal(1.1 * form.matrixBaseExogForecast[i, 0], form.matrixScenarioExogForecast[i, 0], 4);
+                }
+
+                // The preview applies each scenario over its own saved periods.
+                save("From the third", 10, "Month", 2);
+                Ui.Field<Button>(form, "btnPreview").PerformClick();
+                var lines = Ui.Field<System.Windows.Forms.DataVisualization.Charting.Chart>(form, "chart2").Series;
+                Func<int, int, double> y = (s, t) => lines[s].Points[h + t].YValues[0];
+                Assert.Equal(new[] { y(2, 0), y(2, 1) }, new[] { y(1, 0), y(1, 1) });
+                Assert.True(y(1, 2) > y(2, 2) + 1 && y(0, 0) > y(2, 0) + 1);
+
+                // A range picked on another sheet is read there; an empty first cell is refused.
+                Excel.Worksheet plan = Globals.ThisAddIn.Application.Worksheets.Add();
+                plan.Name = "Plan";
+                for (int i = 1; i <= h; i++)
+                {
+                    plan.Cells[i, 1] = 20.0 + i;
+                    if (i > 1)
+                    {
+                        plan.Cells[i, 2] = 1.0;
+                    }
+                }
+                Ui.Field<TextBox>(form, "txtScnName").Text = "Imported";
+                Ui.Field<Button>(form, "btnScnAdd").PerformClick();
+                Ui.Field<RadioButton>(form, "rdoRV1").Checked = true;
+                foreach (string column in new[] { "B", "A" })
+                {
+                    Ui.WhenShown<Excel.InputBoxDialog>(d =>
+                    {
+                        Ui.Field<TextBox>(d, "txtAddress").Text = column + "1:" + column + h;
+                        ((Button)d.AcceptButton).PerformClick();
+                    });
+                    Ui.Field<Button>(form, "btnRange").PerformClick();
+                    Ui.Field<Button>(form, "btnScnSave").PerformClick();
+                    Assert.Equal(column == "B", Ui.Field<ErrorProvider>(form, "errorProvider1").GetError(Ui.Field<Button>(form, "btnRange")).Length > 0);
+                }
+                scenarios.SelectedIndex = 2;
+                Assert.Equal(Enumerable.Range(1, h).Select(i => 20.0 + i), form.matrixScenarioExogForecast.Column(0));
+            });
+        }
+
+        [Fact]
+        public void HourlyScenarioPeriodsTellMorningFromAfternoon()
+        {
+            Ui.Run(() =>
+            {
+                // Three days of hourly y and x; the 24 forecast hours are the fourth day's.
+                Random r = new Random(5);
+                string[] lines = new[] { "Time,y,x" }.Concat(Enumerable.Range(0, 72).Select(t => string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm},{1:F3},{2:F3}",
+                    new DateTime(2020, 1, 1).AddHours(t), 50 + 10 * Math.Sin(t * Math.PI / 12) + r.NextDouble(), 10 + r.NextDouble()))).ToArray();
+                AutoStatRibbon ribbon = DataJobsTests.Start(DataJobsTests.Csv(lines));
+                DataJobsTests.Select(ribbon, "A1:C73", "chkTimeSeries");
+                DataJobsTests.Define(ribbon, new[] { "y" }, new[] { "x" }, 24);
+
+                string[] periods = Ui.Field<ComboBox>(OpenScenarios(ribbon), "cmbFrom").Items.Cast<string>().ToArray();
+                Assert.Equal(24, periods.Distinct().Count());
+                Assert.Equal(new DateTime(2020, 1, 4, 13, 0, 0).ToString("dd-MMM-yy HH:mm"), periods[13]);
             });
         }
 
