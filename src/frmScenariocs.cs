@@ -323,7 +323,7 @@ namespace AutoStat
                 {
                     Globals.ThisAddIn.mOutputRange = (Range)this.activeSheet.get_Range(txtOutCell.Text.Trim(), Type.Missing);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     errorProvider1.SetError(btnRange3, "Please select a valid Output Cell/Range !");
                     txtOutCell.Focus();
@@ -526,7 +526,17 @@ namespace AutoStat
             // numbers. Row x of it replaces forecast period x.
             if (rdoRV1.Checked && txtRange.Text.Length > 0)
             {
-                Range range = activeSheet.Range[txtRange.Text];
+                Range range;
+                try
+                {
+                    range = activeSheet.Range[txtRange.Text];
+                }
+                catch (System.Exception)
+                {
+                    errorProvider1.SetError(btnRange, "Please select a valid range !");
+                    txtRange.Focus();
+                    return;
+                }
 
                 if (range.Columns.Count > 1)
                 {

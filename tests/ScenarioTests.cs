@@ -117,7 +117,8 @@ namespace AutoStat.Tests
                 Assert.Equal(new[] { y(2, 0), y(2, 1) }, new[] { y(1, 0), y(1, 1) });
                 Assert.True(y(1, 2) > y(2, 2) + 1 && y(0, 0) > y(2, 0) + 1);
 
-                // A range picked on another sheet is read there; an empty first cell is refused.
+                // A range picked on another sheet is read there; one that is no address, or whose first
+                // cell is empty, is refused.
                 Excel.Worksheet plan = Globals.ThisAddIn.Application.Worksheets.Add();
                 plan.Name = "Plan";
                 for (int i = 1; i <= h; i++)
@@ -131,6 +132,9 @@ namespace AutoStat.Tests
                 Ui.Field<TextBox>(form, "txtScnName").Text = "Imported";
                 Ui.Field<Button>(form, "btnScnAdd").PerformClick();
                 Ui.Field<RadioButton>(form, "rdoRV1").Checked = true;
+                Ui.Field<TextBox>(form, "txtRange").Text = "not a range";
+                Ui.Field<Button>(form, "btnScnSave").PerformClick();
+                Assert.NotEmpty(Ui.Field<ErrorProvider>(form, "errorProvider1").GetError(Ui.Field<Button>(form, "btnRange")));
                 foreach (string column in new[] { "B", "A" })
                 {
                     Ui.WhenShown<Excel.InputBoxDialog>(d =>
