@@ -526,8 +526,8 @@ namespace AutoStat
 
         private void btnManual_Click(object sender, RibbonControlEventArgs e)
         {
-            frmManualSelectArima manualSelFrm0409 = new frmManualSelectArima();
-            manualSelFrm0409.Show(System.Windows.Forms.NativeWindow.FromHandle((IntPtr)(Globals.ThisAddIn.Application.Hwnd)));
+            frmManualSelectArima manualSelFrm = new frmManualSelectArima();
+            manualSelFrm.Show(System.Windows.Forms.NativeWindow.FromHandle((IntPtr)(Globals.ThisAddIn.Application.Hwnd)));
         }
         private void btnModelCompare_Click(object sender, RibbonControlEventArgs e)
         {
@@ -565,9 +565,9 @@ namespace AutoStat
             int intRows = dt.Rows.Count;
             int intCol = dt.Columns.Count - 1;
             int intPeriods = Globals.ThisAddIn.mForecastHorizon;
-            int intThisLag = Convert.ToInt32(Globals.ThisAddIn.mVARLag);
-            string intInterceptAndTrend = ((string)Globals.ThisAddIn.mForecastType).ToLower();                                    
-            double strConfidence = (((double)(95)) / 100);
+            int intThisLag = Globals.ThisAddIn.mVARLag;
+            string strInterceptAndTrend = Globals.ThisAddIn.mForecastType.ToLower();                                    
+            double dblConfidence = Globals.ThisAddIn.ci;
             // The last 10% of rows, rounded up, are held out for scoring. For example, 45 rows
             // gives ceil(4.5) = 5 held-out rows and ofsRows = 40.
             int ofsRows = Globals.ThisAddIn.mDtForecastVariables.Rows.Count - Convert.ToInt16(Math.Ceiling(Globals.ThisAddIn.mDtForecastVariables.Rows.Count * 0.1));
@@ -586,22 +586,22 @@ namespace AutoStat
                 { r1 = MatrixData.RowCount; }
             // One extra regressor column for "constant" or "trend", two for "both", and none
             // otherwise.
-            int varIntercept = (intInterceptAndTrend == "constant") ? 1 : ((intInterceptAndTrend == "trend") ? 1 : ((intInterceptAndTrend == "both") ? 2 : 0));
-            int varSeasaonlity = 1;
+            int varIntercept = (strInterceptAndTrend == "constant") ? 1 : ((strInterceptAndTrend == "trend") ? 1 : ((strInterceptAndTrend == "both") ? 2 : 0));
+            int varStarter = 1;
             // Frequency 1 has no seasonal pattern, so the seasonal offset stays at 1. Otherwise,
             // for time-series data, it comes from the first date in the data.
             if (Globals.ThisAddIn.mFrequency == 1)
             {
-                varSeasaonlity = 1;
+                varStarter = 1;
             }
             else if (Globals.ThisAddIn.mHasTimeSeries)
             {
-            varSeasaonlity = Globals.ThisAddIn.GetStarter(Convert.ToDateTime(Globals.ThisAddIn.mDtForecastVariables.Rows[0][0].ToString()));
+            varStarter = Globals.ThisAddIn.GetStarter(Convert.ToDateTime(Globals.ThisAddIn.mDtForecastVariables.Rows[0][0].ToString()));
             }
             Matrix<double> VARInput;
             if (Globals.ThisAddIn.mHasExog)
             {
-                Matrix<double> VARInput1 = new DenseMatrix(r1, intCol * (intThisLag + 1) + varIntercept + varSeasaonlity - 1 + Globals.ThisAddIn.mMtInputExog.ColumnCount);
+                Matrix<double> VARInput1 = new DenseMatrix(r1, intCol * (intThisLag + 1) + varIntercept + varStarter - 1 + Globals.ThisAddIn.mMtInputExog.ColumnCount);
                 VARInput = MatrixData.Append(Globals.ThisAddIn.mMtInputExog);
                 // The exogenous columns for the held-out rows are taken from the forecast input.
                 // They start after the dependent columns and cover the same tail as ofsRows.
@@ -613,40 +613,38 @@ namespace AutoStat
                 Globals.ThisAddIn.mMtOutOfSampleExog = null;
             }
             Matrix<double> Zmatrix;
-            Matrix<double> BetaEstimaitor;
+            Matrix<double> BetaEstimator;
             Matrix<double> ResidualEstimator;
             if (Globals.ThisAddIn.mHasExog)
             {
-                Zmatrix = new DenseMatrix(intCol, intCol * intThisLag + varIntercept + varSeasaonlity - 1 + Globals.ThisAddIn.mMtInputExog.ColumnCount);
-                BetaEstimaitor = new DenseMatrix(intCol, intCol);
-                ResidualEstimator = new DenseMatrix(r1, intCol);
+                Zmatrix = new DenseMatrix(intCol, intCol * intThisLag + varIntercept + varStarter - 1 + Globals.ThisAddIn.mMtInputExog.ColumnCount);
+                BetaEstimator = new DenseMatrix(intCol, intCol);
                 ResidualEstimator = new DenseMatrix(r1, intCol);
             }
             else
             {
-                Zmatrix = new DenseMatrix(intCol, intCol * intThisLag + varIntercept + varSeasaonlity - 1);
-                BetaEstimaitor = new DenseMatrix(intCol, intCol);
-                ResidualEstimator = new DenseMatrix(r1, intCol);
+                Zmatrix = new DenseMatrix(intCol, intCol * intThisLag + varIntercept + varStarter - 1);
+                BetaEstimator = new DenseMatrix(intCol, intCol);
                 ResidualEstimator = new DenseMatrix(r1, intCol);
             }
-            Vector<double> VarforeccastV = null;
-            Matrix<double> Varforeccast = null;
+            Vector<double> VarForecastV = null;
+            Matrix<double> VarForecast = null;
 
             // Several dependent series, or one series with exogenous inputs, use the multivariate
             // VAR. A single series with no exogenous inputs uses ARIMA on its first column.
             if (Globals.ThisAddIn.mDependentVariables.Contains(',') || (!Globals.ThisAddIn.mDependentVariables.Contains(',') && Globals.ThisAddIn.mHasExog))
             {
-                int intThisLag1 = Globals.ThisAddIn.AutoGenerateOFSLag();
+                int intOfsLag = Globals.ThisAddIn.AutoGenerateOFSLag();
 
                 StatModel varmodel = new StatModel();
-                Varforeccast = varmodel.VAR_outofsample(MatrixData, intThisLag1, ofsRows, varSeasaonlity, strConfidence, intInterceptAndTrend, intFrequency, Globals.ThisAddIn.mMtInputExog, Globals.ThisAddIn.mMtOutOfSampleExog);
+                VarForecast = varmodel.VAR_outofsample(MatrixData, intOfsLag, ofsRows, varStarter, dblConfidence, strInterceptAndTrend, intFrequency, Globals.ThisAddIn.mMtInputExog, Globals.ThisAddIn.mMtOutOfSampleExog);
             }
             else
             {
                 Vector<double> Predictor = VARInput.Column(0);
                 double[] values = Predictor.ToArray();
                 ARIMA.ARIMA varArima = new ARIMA.ARIMA();
-                VarforeccastV = varArima.ARIMA_out_of_sample(values, ofsRows);
+                VarForecastV = varArima.ARIMA_out_of_sample(values, ofsRows);
             }
             //*******BPNN*Start
 
@@ -657,14 +655,12 @@ namespace AutoStat
             out_of_sample_BPNN.ForecastAhead(10);
             //------------------------------BPNN End
             //*******SVR*Start
-            Matrix<double> tool,
-
-                test_svr_unsales, test_y;
+            Matrix<double> theta, test_svr_unscaled, test_y;
             int nb_node = 10;
             int no_trees = 2;
             double C = 10;
             ML_SVR_OFS_Library.svr_jaldania svr_out_of_sample = new ML_SVR_OFS_Library.svr_jaldania();
-            svr_out_of_sample.Pred_outofSample(VARInput, out tool, ofsRows, nb_node, out test_svr_unsales, out test_y, no_trees, C, -1);
+            svr_out_of_sample.Pred_outofSample(VARInput, out theta, ofsRows, nb_node, out test_svr_unscaled, out test_y, no_trees, C, -1);
             //--------------------------SVR End
             //Call KNN//
             KNN.KNN_pattern_matching out_of_sample_KNN = new KNN.KNN_pattern_matching(VARInput, ofsRows, null);
@@ -674,9 +670,9 @@ namespace AutoStat
             r1 = MatrixData.RowCount;
             intCol = MatrixData.ColumnCount - 1;
             Matrix<double> mtrxANN = out_of_sample_BPNN.unscaled_predictions.SubMatrix(0, r1 - ofsRows, 0, intCol + 1);
-            Matrix<double> mtrxSVR = test_svr_unsales.SubMatrix(0, r1 - ofsRows, 0, intCol + 1);
+            Matrix<double> mtrxSVR = test_svr_unscaled.SubMatrix(0, r1 - ofsRows, 0, intCol + 1);
             Matrix<double> mtrxKNN = out_of_sample_KNN.ofs_forecast.SubMatrix(0, r1 - ofsRows, 0, intCol + 1);
-            Matrix<double> mtrxTHETA = tool.SubMatrix(0, r1 - ofsRows, 0, intCol + 1);
+            Matrix<double> mtrxTHETA = theta.SubMatrix(0, r1 - ofsRows, 0, intCol + 1);
             strOutType = null;
             double[] Rsquare;
             int[] Rindex;
@@ -686,12 +682,12 @@ namespace AutoStat
             if (Globals.ThisAddIn.mDependentVariables.Contains(',') || (!Globals.ThisAddIn.mDependentVariables.Contains(',') && Globals.ThisAddIn.mHasExog))
             {
                 AutoSelection.Auto_Selection autoSel = new AutoSelection.Auto_Selection();
-                intModel = autoSel.auto_comparison(mtrxTHETA, Varforeccast, mtrxANN, mtrxSVR, mtrxKNN, out Rsquare, out Rindex, out secondaryScore, out secondaryIndex);
+                intModel = autoSel.auto_comparison(mtrxTHETA, VarForecast, mtrxANN, mtrxSVR, mtrxKNN, out Rsquare, out Rindex, out secondaryScore, out secondaryIndex);
             }
             else
             {
                 AutoSelection.Auto_Selection autoSel = new AutoSelection.Auto_Selection();
-                intModel = autoSel.auto_comparison(mtrxTHETA, VarforeccastV.ToColumnMatrix(), mtrxANN, mtrxSVR, mtrxKNN, out Rsquare, out Rindex, out secondaryScore, out secondaryIndex);
+                intModel = autoSel.auto_comparison(mtrxTHETA, VarForecastV.ToColumnMatrix(), mtrxANN, mtrxSVR, mtrxKNN, out Rsquare, out Rindex, out secondaryScore, out secondaryIndex);
             }
 
             correlation = Rsquare;
@@ -868,7 +864,7 @@ namespace AutoStat
             }
 
             StatModel varmodel = new StatModel();
-            varmodel.VAR_forecast(MatrixData, Globals.ThisAddIn.mVARLag, intPeriods, ref varForecast, ref fitted, ref residuals, starter, 0.95, Globals.ThisAddIn.mForecastType.ToLower(), (Globals.ThisAddIn.mHasSeason ? Globals.ThisAddIn.mFrequency : 1), Globals.ThisAddIn.mMtInputExog, Globals.ThisAddIn.mMtInputExogFcast);
+            varmodel.VAR_forecast(MatrixData, Globals.ThisAddIn.mVARLag, intPeriods, ref varForecast, ref fitted, ref residuals, starter, Globals.ThisAddIn.ci, Globals.ThisAddIn.mForecastType.ToLower(), (Globals.ThisAddIn.mHasSeason ? Globals.ThisAddIn.mFrequency : 1), Globals.ThisAddIn.mMtInputExog, Globals.ThisAddIn.mMtInputExogFcast);
 
             forecast = WriteModelResults(outsheet, "Vector Auto Regression (VAR)", varForecast, ErrorBand(residuals), out strOutType, out currowpos);
         }
@@ -1145,8 +1141,8 @@ namespace AutoStat
 
         private void btnQRptConfig_Click(object sender, RibbonControlEventArgs e)
         {
-            frmSettings popSettingFrom0409 = new frmSettings();
-            popSettingFrom0409.Show(System.Windows.Forms.NativeWindow.FromHandle((IntPtr)(Globals.ThisAddIn.Application.Hwnd)));
+            frmSettings popSettingFrm = new frmSettings();
+            popSettingFrm.Show(System.Windows.Forms.NativeWindow.FromHandle((IntPtr)(Globals.ThisAddIn.Application.Hwnd)));
         }
 
         private void btnOtherTests_Click(object sender, RibbonControlEventArgs e)

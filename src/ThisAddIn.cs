@@ -224,8 +224,7 @@ namespace AutoStat
 
         public int AutoGenerateVARLag()
         {
-            DataTable dtIn = new DataTable();
-            dtIn = Globals.ThisAddIn.mDtForecastVariables.Copy();
+            DataTable dtIn = Globals.ThisAddIn.mDtForecastVariables.Copy();
 
             PAG.StatModel pagVAR = new PAG.StatModel();
 
@@ -264,7 +263,7 @@ namespace AutoStat
             int param = (Globals.ThisAddIn.mForecastType == "constant" ? 1 : Globals.ThisAddIn.mForecastType == "trend" ? 1 : Globals.ThisAddIn.mForecastType == "both" ? 2 : 0);
             int qvar = mt_input.ColumnCount;
             int obs = mt_input.RowCount;
-            int Gg = (int)Math.Round(Convert.ToDecimal((obs - param - (Globals.ThisAddIn.mFrequency - 1)) / qvar));
+            int lagLimit = (int)Math.Round(Convert.ToDecimal((obs - param - (Globals.ThisAddIn.mFrequency - 1)) / qvar));
             pagVAR.VAR_select(mt_input, Globals.ThisAddIn.mVARMaxLag, out pSelected, out mt_res, start, Globals.ThisAddIn.mForecastType.ToLower(), Globals.ThisAddIn.mFrequency, Globals.ThisAddIn.mMtInputExog);
             int p = pSelected[0];
             return (p);
@@ -273,8 +272,7 @@ namespace AutoStat
 
         public int AutoGenerateOFSLag()
         {
-            DataTable dtIn = new DataTable();
-            dtIn = Globals.ThisAddIn.mDtForecastVariables.Copy();
+            DataTable dtIn = Globals.ThisAddIn.mDtForecastVariables.Copy();
 
             PAG.StatModel pagVAR = new PAG.StatModel();
             int train_rows = Globals.ThisAddIn.mDtForecastVariables.Rows.Count - Convert.ToInt16(Math.Ceiling(Globals.ThisAddIn.mDtForecastVariables.Rows.Count * 0.1));
@@ -489,7 +487,7 @@ namespace AutoStat
             {
                 mod = (div - 1) % 26;
                 colLetter = (char)(65 + mod) + colLetter;
-                div = (int)((div - mod) / 26);
+                div = (div - mod) / 26;
             }
             return colLetter;
         }
@@ -515,13 +513,10 @@ namespace AutoStat
             int numofvariables = exog.ColumnCount;
 
             // This is the respective number of lags
-            int lag = Convert.ToInt32(Globals.ThisAddIn.mVARLag);
+            int lag = Globals.ThisAddIn.mVARLag;
 
             // The type of forecast
             string forecastType = Globals.ThisAddIn.mForecastType.ToLower();
-
-            // The confidence interval
-            double ci = 0.95;
 
             // The input data
             Matrix<double> exogenData = exog;
@@ -568,11 +563,11 @@ namespace AutoStat
                         double regularised_constraint = 10;
 
                         ML_SVR_OFS_Library.svr_pag svr = new ML_SVR_OFS_Library.svr_pag();
-                        Matrix<double> mt_error;
+                        Matrix<double> mt_forecast;
                         Matrix<double> modelErrorBands;
-                        svr.TrainAndPredict(exogenData, fhorizon, out mt_error, out modelErrorBands, kernel_function, regularised_constraint);
+                        svr.TrainAndPredict(exogenData, fhorizon, out mt_forecast, out modelErrorBands, kernel_function, regularised_constraint);
 
-                        result = mt_error;
+                        result = mt_forecast;
                       
                         break;
                     }
@@ -674,13 +669,11 @@ namespace AutoStat
         {
             Globals.ThisAddIn.mDtInputData = null;
 
-            DataTable dt = new DataTable();
-
             Excel.Worksheet excelSheet = (Excel.Worksheet)Application.ActiveWorkbook.Worksheets[Globals.ThisAddIn.mStrInputSheetName.ToString()];
 
             Globals.ThisAddIn.mInputDataRange = excelSheet.get_Range(Globals.ThisAddIn.mStrInputDataRange.ToString(), System.Reflection.Missing.Value);
 
-            dt = Globals.ThisAddIn.ConvertRangeToDataTable(Globals.ThisAddIn.mInputDataRange, Globals.ThisAddIn.mHasHeaders, Globals.ThisAddIn.mHasTimeSeries, Globals.ThisAddIn.mHorizontalData);
+            DataTable dt = Globals.ThisAddIn.ConvertRangeToDataTable(Globals.ThisAddIn.mInputDataRange, Globals.ThisAddIn.mHasHeaders, Globals.ThisAddIn.mHasTimeSeries, Globals.ThisAddIn.mHorizontalData);
 
             Globals.ThisAddIn.mDtInputData = dt.Copy();
 
@@ -719,14 +712,13 @@ namespace AutoStat
             object[] dr;
             object[] dr2;
 
-            DataTable dt = new DataTable();
             DataTable dtExogen = new DataTable();
 
             Excel.Worksheet excelSheet = (Excel.Worksheet)Application.ActiveWorkbook.Worksheets[Globals.ThisAddIn.mStrInputSheetName.ToString()];
 
             Globals.ThisAddIn.mInputDataRange = excelSheet.get_Range(Globals.ThisAddIn.mStrInputDataRange.ToString(), System.Reflection.Missing.Value);
 
-            dt = Globals.ThisAddIn.ConvertRangeToDataTable(Globals.ThisAddIn.mInputDataRange, Globals.ThisAddIn.mHasHeaders, Globals.ThisAddIn.mHasTimeSeries, Globals.ThisAddIn.mHorizontalData);
+            DataTable dt = Globals.ThisAddIn.ConvertRangeToDataTable(Globals.ThisAddIn.mInputDataRange, Globals.ThisAddIn.mHasHeaders, Globals.ThisAddIn.mHasTimeSeries, Globals.ThisAddIn.mHorizontalData);
 
 
             Globals.ThisAddIn.mDtInputData = dt.Copy();
