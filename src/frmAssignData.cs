@@ -10,7 +10,7 @@ namespace AutoStat
         public Microsoft.Office.Interop.Excel.Worksheet
                 activeSheet = Globals.ThisAddIn.Application.ActiveSheet;
         public Microsoft.Office.Interop.Excel.Workbook
-                activeWookBook = Globals.ThisAddIn.Application.ActiveWorkbook;
+                activeWorkBook = Globals.ThisAddIn.Application.ActiveWorkbook;
         public Microsoft.Office.Interop.Excel._Application app = Globals.ThisAddIn.Application;
         public Microsoft.Office.Interop.Excel.Range selectedRange;
         public DataTable rangeTable;
@@ -504,23 +504,23 @@ namespace AutoStat
                         break;
                     case 24:
                         Globals.ThisAddIn.mForecastHorizon =
-                            (int)(((TimeSpan)(dateFCastTo - ndDate)).TotalHours);
+                            (int)((dateFCastTo - ndDate).TotalHours);
                         break;
                     case 48:
                         Globals.ThisAddIn.mForecastHorizon =
-                            (int)(((TimeSpan)(dateFCastTo - ndDate)).TotalMinutes / 30);
+                            (int)((dateFCastTo - ndDate).TotalMinutes / 30);
                         break;
                     case 52:
                         Globals.ThisAddIn.mForecastHorizon =
-                            (int)(((TimeSpan)(dateFCastTo - ndDate)).TotalDays / 7);
+                            (int)((dateFCastTo - ndDate).TotalDays / 7);
                         break;
                     case 12:
                         Globals.ThisAddIn.mForecastHorizon =
-                        (int)(((TimeSpan)(dateFCastTo - ndDate)).TotalDays / 30);
+                        (int)((dateFCastTo - ndDate).TotalDays / 30);
                         break;
                     case 4:
                         Globals.ThisAddIn.mForecastHorizon =
-                        (int)(((TimeSpan)(dateFCastTo - ndDate)).TotalDays / 90);
+                        (int)((dateFCastTo - ndDate).TotalDays / 90);
                         break;
                 }
 
@@ -746,11 +746,11 @@ namespace AutoStat
 
                 btnOK.Enabled = false;
                 
-                bool isNewProperty = false;
+                bool propertiesExist = false;
                 
                 #region Custom Document Properties
 
-                var customProperties = (Microsoft.Office.Core.DocumentProperties)activeWookBook.CustomDocumentProperties;
+                var customProperties = (Microsoft.Office.Core.DocumentProperties)activeWorkBook.CustomDocumentProperties;
                 foreach (Microsoft.Office.Core.DocumentProperty prop in customProperties)
                 {
                     if (prop.Name == "AutoStatRange")
@@ -758,7 +758,7 @@ namespace AutoStat
                         // The flag is set when the workbook already holds an "AutoStatRange"
                         // property. In that case the existing properties are updated in place
                         // rather than added again.
-                        isNewProperty = true;
+                        propertiesExist = true;
                         break;
                     }
                 }
@@ -781,7 +781,7 @@ namespace AutoStat
                   Globals.ThisAddIn.mVARLag = Globals.ThisAddIn.AutoGenerateVARLag();
                     }
 
-                if (isNewProperty)
+                if (propertiesExist)
                 {
                     try
                     {
