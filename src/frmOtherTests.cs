@@ -30,12 +30,12 @@ namespace AutoStat
         {
             // The VAR is fitted as in the causality analysis; the library sets every matrix.
             var STAT = new JALDANIA.StatModel();
-            int Error = 1;
+            int starter = 1;
             if (Globals.ThisAddIn.mHasTimeSeries)
             {
                 try
                 {
-                    Error = Globals.ThisAddIn.GetStarter(Convert.ToDateTime(Globals.ThisAddIn.mDtForecastVariables.Rows[0][0]));
+                    starter = Globals.ThisAddIn.GetStarter(Convert.ToDateTime(Globals.ThisAddIn.mDtForecastVariables.Rows[0][0]));
                 }
                 catch (Exception)
                 {
@@ -44,7 +44,7 @@ namespace AutoStat
             int P = Globals.ThisAddIn.mVARLag;
             Matrix<double> C = null, Phi_L = null, Z = null, Y_estim = null, U = null;
             Matrix<double>[] A = new Matrix<double>[P];
-            STAT.VAR(Globals.ThisAddIn.mMatrix, P, Error, ref C, ref A, ref Phi_L, ref Z, ref Y_estim, ref U, Globals.ThisAddIn.mForecastType.ToLower(), Globals.ThisAddIn.mFrequency, (Globals.ThisAddIn.mHasExog ? Globals.ThisAddIn.mMtInputExog : null));
+            STAT.VAR(Globals.ThisAddIn.mMatrix, P, starter, ref C, ref A, ref Phi_L, ref Z, ref Y_estim, ref U, Globals.ThisAddIn.mForecastType.ToLower(), Globals.ThisAddIn.mFrequency, (Globals.ThisAddIn.mHasExog ? Globals.ThisAddIn.mMtInputExog : null));
 
             // Portmanteau (Ljung-Box form): Q = T^2 sum over j = 1..h of
             // tr(C_j' C_0^-1 C_j C_0^-1) / (T - j), where C_j = sum over t of u_t u_(t-j)' / T.

@@ -123,14 +123,14 @@ namespace AutoStat
             }
 
             var STAT = new JALDANIA.StatModel();
-            int Error = 1;
-            // Error defaults to 1 and only changes when the first forecast row parses as a date; a
+            int starter = 1;
+            // starter defaults to 1 and only changes when the first forecast row parses as a date; a
             // failing conversion or lookup is swallowed and keeps 1.
             if (Globals.ThisAddIn.mHasTimeSeries)
             {
                 try
                 {
-                    Error = Globals.ThisAddIn.GetStarter(Convert.ToDateTime(Globals.ThisAddIn.mDtForecastVariables.Rows[0][0]));
+                    starter = Globals.ThisAddIn.GetStarter(Convert.ToDateTime(Globals.ThisAddIn.mDtForecastVariables.Rows[0][0]));
                 }
                 catch (Exception)
                 {
@@ -139,12 +139,12 @@ namespace AutoStat
 
             // The explanatory variables are causes to test too: the VAR holds their columns after
             // the forecast variables'.
-            var mMatrix = Globals.ThisAddIn.mHasExog ? Globals.ThisAddIn.mMatrix.Append(Globals.ThisAddIn.mMtInputExog) : Globals.ThisAddIn.mMatrix;
-            var mHeaders = Globals.ThisAddIn.mForecastColumnHeaders.Concat(Globals.ThisAddIn.mHasExog ? Globals.ThisAddIn.mExogenColumnHeaders : Enumerable.Empty<string>()).ToList();
+            var varData = Globals.ThisAddIn.mHasExog ? Globals.ThisAddIn.mMatrix.Append(Globals.ThisAddIn.mMtInputExog) : Globals.ThisAddIn.mMatrix;
+            var varHeaders = Globals.ThisAddIn.mForecastColumnHeaders.Concat(Globals.ThisAddIn.mHasExog ? Globals.ThisAddIn.mExogenColumnHeaders : Enumerable.Empty<string>()).ToList();
             var X = Globals.ThisAddIn.mDtInputData.Rows.Count;
-            // Y counts the VAR's variables, mMatrix's columns; the loops below match names against
+            // Y counts the VAR's variables, varData's columns; the loops below match names against
             // their headers and store j - 1 as a zero-based variable index.
-            var Y = mMatrix.ColumnCount;
+            var Y = varData.ColumnCount;
             var P = Globals.ThisAddIn.mVARLag;
             // Count of deterministic regressors per equation: one for "Constant" or "Trend", two
             // for "Constant & Trend", zero otherwise. With Y = 3, P = 2 and "Constant & Trend", C
@@ -164,7 +164,7 @@ namespace AutoStat
             MathNet.Numerics.LinearAlgebra.Matrix<double> Y_estim = new MathNet.Numerics.LinearAlgebra.Double.DenseMatrix(Periods, Y);
             MathNet.Numerics.LinearAlgebra.Matrix<double> U = new MathNet.Numerics.LinearAlgebra.Double.DenseMatrix(Periods, Y);
 
-            STAT.VAR(mMatrix, P, Error, ref C, ref A, ref Phi_L, ref Z, ref Y_estim, ref U, Globals.ThisAddIn.mForecastType.ToLower(), Globals.ThisAddIn.mFrequency, null);
+            STAT.VAR(varData, P, starter, ref C, ref A, ref Phi_L, ref Z, ref Y_estim, ref U, Globals.ThisAddIn.mForecastType.ToLower(), Globals.ThisAddIn.mFrequency, null);
             double[] F_Res = null; double[] F_array = null; 
             string topVarName = "", botVarName = "";
             // Builds the comma list of every unselected variable for the table labels. The ternary
@@ -186,7 +186,7 @@ namespace AutoStat
             {
                 for (int j = 1; j <= Y; j++)
                 {
-                    if(lstFrom.SelectedItems[i].ToString() == mHeaders[j - 1]) {
+                    if(lstFrom.SelectedItems[i].ToString() == varHeaders[j - 1]) {
                         topCntrl[i] = j - 1; break;
                     }
                 }
@@ -199,7 +199,7 @@ namespace AutoStat
             {
                 for (int j = 1; j <= Y; j++)
                 {
-                    if (lstFrom.Items[i].ToString() != lstFrom.SelectedItem.ToString() && lstFrom.Items[i].ToString() == mHeaders[j - 1])
+                    if (lstFrom.Items[i].ToString() != lstFrom.SelectedItem.ToString() && lstFrom.Items[i].ToString() == varHeaders[j - 1])
                     {
                         botCntrl[botIndex++] = j - 1; break;
                     }
@@ -209,8 +209,7 @@ namespace AutoStat
 
             // The output anchor is re-read through mOutputSheet.Cells so that later offsets are
             // computed on the output sheet rather than on the sheet the dialog opened on.
-            Excel.Range mcell = Globals.ThisAddIn.mOutputSheet.Cells[Globals.ThisAddIn.mOutputRange.Row, Globals.ThisAddIn.mOutputRange.Column];
-            Excel.Range cellO = (Excel.Range)mcell;
+            Excel.Range cellO = Globals.ThisAddIn.mOutputSheet.Cells[Globals.ThisAddIn.mOutputRange.Row, Globals.ThisAddIn.mOutputRange.Column];
             // From here on activeSheet means the output sheet; the table ranges below are built
             // from it.
             activeSheet = Globals.ThisAddIn.mOutputSheet;
@@ -349,7 +348,7 @@ namespace AutoStat
                 selectedRange = app.InputBox("Select Output Location", "Select a Cell/Range", Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, 8);
                 this.Focus();
             }
-            catch (Exception getRange)
+            catch (Exception)
             { }
 
             if (selectedRange != null && selectedRange.get_Address(Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1, Type.Missing, Type.Missing) != null)
