@@ -991,10 +991,8 @@ namespace AutoStat
                 int inputVariablesNCOL = Globals.ThisAddIn.mDtForecastVariables.Columns.Count - 1;
                 // The lag, forecast type, horizon and frequency settings are read from the add-in
                 // state, not from this form.
-                int lag = System.Convert.ToInt32(Globals.ThisAddIn.mVARLag);
+                int lag = Globals.ThisAddIn.mVARLag;
                 string forecastType = Globals.ThisAddIn.mForecastType.ToLower();
-                double alpha = 0.95;
-                string outputRange = Globals.ThisAddIn.mOutputCell;
 
                 Matrix<double> m_x = Globals.ThisAddIn.mMatrix;
 
@@ -1030,7 +1028,7 @@ namespace AutoStat
                               
                         autoStat.VAR_forecast(m_x, lag, Globals.ThisAddIn.mForecastHorizon, ref forecasts,
                         ref fitted, ref unBiasedFitted,
-                        starter, alpha, forecastType.ToLower(), ((Globals.ThisAddIn.mHasSeason) ? Globals.ThisAddIn.mFrequency : 1), Globals.ThisAddIn.mMtInputExog, matrixBaseExogForecast);
+                        starter, Globals.ThisAddIn.ci, forecastType.ToLower(), ((Globals.ThisAddIn.mHasSeason) ? Globals.ThisAddIn.mFrequency : 1), Globals.ThisAddIn.mMtInputExog, matrixBaseExogForecast);
 
 
                         matrixBaseForecast = forecasts;
@@ -1184,12 +1182,12 @@ namespace AutoStat
                     // The time is shown only when the source dates carry one. The same text is
                     // used for the combo items, and those items are compared as strings with the
                     // stored from/to labels.
-                    txtXAxisVal = (Globals.ThisAddIn.mHasTimeInDateField == false ? System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy") : System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy HH:mm"));
+                    txtXAxisVal = (Globals.ThisAddIn.mHasTimeInDateField == false ? xAxisDates[i, 0].ToString("dd-MMM-yy") : xAxisDates[i, 0].ToString("dd-MMM-yy HH:mm"));
                     xAxisValuesList.Add(txtXAxisVal);
                     if (i >= Globals.ThisAddIn.mForecastHorizon)
                     {
-                        cmbFrom.Items.Add((Globals.ThisAddIn.mHasTimeInDateField == false ? System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy") : System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy HH:mm")));
-                        cmbTo.Items.Add((Globals.ThisAddIn.mHasTimeInDateField == false ? System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy") : System.Convert.ToDateTime(xAxisDates[i, 0]).ToString("dd-MMM-yy HH:mm")));
+                        cmbFrom.Items.Add((Globals.ThisAddIn.mHasTimeInDateField == false ? xAxisDates[i, 0].ToString("dd-MMM-yy") : xAxisDates[i, 0].ToString("dd-MMM-yy HH:mm")));
+                        cmbTo.Items.Add((Globals.ThisAddIn.mHasTimeInDateField == false ? xAxisDates[i, 0].ToString("dd-MMM-yy") : xAxisDates[i, 0].ToString("dd-MMM-yy HH:mm")));
                     }
                 }
                 else
@@ -1298,9 +1296,6 @@ namespace AutoStat
                 Label lbl1 = new Label();
                 Label lbl2 = new Label();
 
-                lbl1 = new Label();
-                lbl2 = new Label();
-
                 lbl1.ForeColor = Color.FromArgb(0, 0, 255);
                 lbl1.Text = "n";
                 lbl1.AutoSize = false;
@@ -1326,9 +1321,6 @@ namespace AutoStat
 
                 Label lbl3 = new Label();
                 Label lbl4 = new Label();
-
-                lbl3 = new Label();
-                lbl4 = new Label();
 
                 lbl3.ForeColor = Color.FromArgb(236, 160, 47);
                 lbl3.Text = "n";
@@ -1399,8 +1391,8 @@ namespace AutoStat
 
                     // This is a working copy, so one scenario's changes do not leak into
                     // matrixBaseExogForecast or into the next scenario.
-                    Matrix<double> exogenForecast3 = new DenseMatrix(matrixBaseExogForecast.RowCount, matrixBaseExogForecast.ColumnCount);
-                    matrixBaseExogForecast.CopyTo(exogenForecast3);
+                    Matrix<double> scnExogForecast = new DenseMatrix(matrixBaseExogForecast.RowCount, matrixBaseExogForecast.ColumnCount);
+                    matrixBaseExogForecast.CopyTo(scnExogForecast);
 
                     double freqUnit = 0;
 
@@ -1415,7 +1407,7 @@ namespace AutoStat
                                 int applyFrom = cmbFrom.Items.IndexOf(dtScenarios.Rows[z][11].ToString());
                                 int applyTo = cmbTo.Items.IndexOf(dtScenarios.Rows[z][12].ToString());
                                 if (applyTo < 0) { applyTo = Globals.ThisAddIn.mForecastHorizon - 1; }
-                                for (int x = 0; x < exogenForecast3.RowCount; x++)
+                                for (int x = 0; x < scnExogForecast.RowCount; x++)
                                 {
                                     // freqUnit converts a change quoted per chosen unit into a
                                     // change per data period (see getFrequencyUnit).
@@ -1429,7 +1421,7 @@ namespace AutoStat
                                             // the span keep the base value.
                                             if (x >= applyFrom && x <= applyTo)
                                             {
-                                                exogenForecast3[x, y] = System.Convert.ToDouble(rtInput.Rows[x][1].ToString());
+                                                scnExogForecast[x, y] = System.Convert.ToDouble(rtInput.Rows[x][1].ToString());
                                             }
                                         }
                                     }
@@ -1443,11 +1435,11 @@ namespace AutoStat
                                                 // fixed, then percent/amount, then average. If
                                                 // several are set, the average overwrites the
                                                 // others.
-                                                exogenForecast3[x, y] = exogenForecast3[x, y] + System.Convert.ToDouble(dtScenarios.Rows[z][6].ToString());
+                                                scnExogForecast[x, y] = scnExogForecast[x, y] + System.Convert.ToDouble(dtScenarios.Rows[z][6].ToString());
                                             }
                                             else
                                             {
-                                                exogenForecast3[x, y] = exogenForecast3[x, y];
+                                                scnExogForecast[x, y] = scnExogForecast[x, y];
                                             }
                                         }
                                         if (dtScenarios.Rows[z][8].ToString() != "" && dtScenarios.Rows[z][8].ToString() != "0")
@@ -1458,11 +1450,11 @@ namespace AutoStat
                                                 {
                                                     // Example: a base of 200, 5 "Pcnt" and freqUnit 1
                                                     // give 200 + 200 × 0.05 × 1 = 210.
-                                                    exogenForecast3[x, y] = exogenForecast3[x, y] + (exogenForecast3[x, y] * (System.Convert.ToDouble(dtScenarios.Rows[z][8].ToString()) / 100) * freqUnit);
+                                                    scnExogForecast[x, y] = scnExogForecast[x, y] + (scnExogForecast[x, y] * (System.Convert.ToDouble(dtScenarios.Rows[z][8].ToString()) / 100) * freqUnit);
                                                 }
                                                 else
                                                 {
-                                                    exogenForecast3[x, y] = exogenForecast3[x, y];
+                                                    scnExogForecast[x, y] = scnExogForecast[x, y];
                                                 }
                                             }
                                             else
@@ -1472,18 +1464,18 @@ namespace AutoStat
                                                     // Example: an "Amt" of 12 per "Year" on monthly data
                                                     // gives freqUnit 0.083333, so about 1 is added each
                                                     // period.
-                                                    exogenForecast3[x, y] = exogenForecast3[x, y] + (System.Convert.ToDouble(dtScenarios.Rows[z][8].ToString()) * freqUnit);
+                                                    scnExogForecast[x, y] = scnExogForecast[x, y] + (System.Convert.ToDouble(dtScenarios.Rows[z][8].ToString()) * freqUnit);
                                                 }
                                                 else
                                                 {
-                                                    exogenForecast3[x, y] = exogenForecast3[x, y];
+                                                    scnExogForecast[x, y] = scnExogForecast[x, y];
                                                 }
                                             }
                                         }
 
                                         if (dtScenarios.Rows[z][4].ToString() != "" && dtScenarios.Rows[z][4].ToString() != "0")
                                         {
-                                            double iL_Avg = 0;
+                                            double iL_Count = 0;
                                             double iL_Sum = 0;
                                             int pos1 = 0;
                                             for (int i = 0; i < lstExpVariables.Items.Count; i++)
@@ -1499,13 +1491,13 @@ namespace AutoStat
                                             for (int i = (Globals.ThisAddIn.mDtExogenVariables.Rows.Count - System.Convert.ToInt32(dtScenarios.Rows[z][4].ToString())); i < Globals.ThisAddIn.mDtExogenVariables.Rows.Count; i++)
                                             {
                                                 iL_Sum = iL_Sum + System.Convert.ToDouble(Globals.ThisAddIn.mDtExogenVariables.Rows[i][pos1].ToString());
-                                                iL_Avg++;
+                                                iL_Count++;
                                             }
-                                            if (iL_Avg > 0)
+                                            if (iL_Count > 0)
                                             {
                                                 if (x >= applyFrom && x <= applyTo)
                                                 {
-                                                    exogenForecast3[x, y] = (iL_Sum / iL_Avg);
+                                                    scnExogForecast[x, y] = (iL_Sum / iL_Count);
                                                 }
                                             }
                                         }
@@ -1517,7 +1509,7 @@ namespace AutoStat
                     }
                     // This overwrites mMtInputForecast and matrixBaseRevForecast, which are read
                     // back immediately below for this scenario only.
-                    forecastDependantVariables(exogenForecast3);
+                    forecastDependantVariables(scnExogForecast);
 
                     double[,] arrOutput2 = Globals.ThisAddIn.mMtInputForecast.SubMatrix(Globals.ThisAddIn.mMtInputForecast.RowCount - Globals.ThisAddIn.mForecastHorizon,
                     Globals.ThisAddIn.mForecastHorizon, indVar, 1).ToArray();
@@ -1731,20 +1723,20 @@ namespace AutoStat
                         // replaces both.
                         if (dtScenarios.Rows[j][4].ToString() != "" && dtScenarios.Rows[j][4].ToString() != "0")
                         {
-                            double iL_Avg = 0;
+                            double iL_Count = 0;
                             double iL_Sum = 0;
                             for (int i = (Globals.ThisAddIn.mDtExogenVariables.Rows.Count - System.Convert.ToInt32(dtScenarios.Rows[j][4].ToString())); i < Globals.ThisAddIn.mDtExogenVariables.Rows.Count; i++)
                             {
                                 iL_Sum = iL_Sum + System.Convert.ToDouble(Globals.ThisAddIn.mDtExogenVariables.Rows[i][lstExpVariables.SelectedIndex].ToString());
-                                iL_Avg++;
+                                iL_Count++;
                             }
                             for (int i = 0; i < matrixBaseExogForecast.RowCount; i++)
                             {
-                                if (iL_Avg > 0)
+                                if (iL_Count > 0)
                                 {
                                     if (i >= cmbFrom.SelectedIndex && i <= cmbTo.SelectedIndex)
                                     {
-                                        exogenForecast[i, 0] = (iL_Sum / iL_Avg);
+                                        exogenForecast[i, 0] = (iL_Sum / iL_Count);
                                     }
                                     else
                                         exogenForecast[i, 0] = matrixBaseExogForecast[i, lstExpVariables.SelectedIndex];
@@ -1970,10 +1962,8 @@ namespace AutoStat
             int inputVariablesNROW = Globals.ThisAddIn.mDtForecastVariables.Rows.Count;
             int inputVariablesNCOL = Globals.ThisAddIn.mDtForecastVariables.Columns.Count - 1;
             //******************** GET AUTOSTAT PARAMETERS **********************
-            int lag = System.Convert.ToInt32(Globals.ThisAddIn.mVARLag);
+            int lag = Globals.ThisAddIn.mVARLag;
             string forecastType = Globals.ThisAddIn.mForecastType.ToLower();
-            double alpha = 0.95;
-            string outputRange = Globals.ThisAddIn.mOutputCell;
 
             Matrix<double> m_x = Globals.ThisAddIn.mMatrix;
 
@@ -1983,7 +1973,7 @@ namespace AutoStat
             Matrix<double> diagnostics = new DenseMatrix(inputVariablesNROW, 10);
             // Holds, for each explanatory variable, its column position in mColumnHeaders minus
             // one. It is passed to the scenario forecast calls of the machine-learning models.
-            int[] seasonalPeriod = new int[lstExpVariables.Items.Count];
+            int[] exogColumns = new int[lstExpVariables.Items.Count];
 
             int starter = 1;
             if (Globals.ThisAddIn.mFrequency == 1)
@@ -2005,7 +1995,7 @@ namespace AutoStat
 
                     autoStat.VAR_forecast(m_x, lag, Globals.ThisAddIn.mForecastHorizon, ref forecasts,
                       ref fitted, ref unBiasedFitted,
-                      starter, alpha, forecastType.ToLower(), ((Globals.ThisAddIn.mHasSeason) ? Globals.ThisAddIn.mFrequency : 1), Globals.ThisAddIn.mMtInputExog, exogenForecast);
+                      starter, Globals.ThisAddIn.ci, forecastType.ToLower(), ((Globals.ThisAddIn.mHasSeason) ? Globals.ThisAddIn.mFrequency : 1), Globals.ThisAddIn.mMtInputExog, exogenForecast);
 
                     matrixBaseRevForecast = forecasts;
                     break;
@@ -2027,12 +2017,12 @@ namespace AutoStat
                         {
                             if (Globals.ThisAddIn.mColumnHeaders[i].ToString() == lstExpVariables.Items[j].ToString())
                             {
-                                seasonalPeriod[position] = i - 1; position++;
+                                exogColumns[position] = i - 1; position++;
                             }
                         }
                     }
 
-                    matrixBaseRevForecast = modelBPNN.ForecastAhead_scenario(Globals.ThisAddIn.mForecastHorizon, seasonalPeriod, exogenForecast);
+                    matrixBaseRevForecast = modelBPNN.ForecastAhead_scenario(Globals.ThisAddIn.mForecastHorizon, exogColumns, exogenForecast);
                     break;
 
                 case "Support Vector Regression":
@@ -2051,12 +2041,12 @@ namespace AutoStat
                         {
                             if (Globals.ThisAddIn.mColumnHeaders[i].ToString() == lstExpVariables.Items[j].ToString())
                             {
-                                seasonalPeriod[position] = i - 1; position++;
+                                exogColumns[position] = i - 1; position++;
                             }
                         }
                     }
 
-                    matrixBaseRevForecast = modelSVR.ForecastAhead_scenario(Globals.ThisAddIn.mForecastHorizon, seasonalPeriod, exogenForecast);
+                    matrixBaseRevForecast = modelSVR.ForecastAhead_scenario(Globals.ThisAddIn.mForecastHorizon, exogColumns, exogenForecast);
 
                     break;
 
@@ -2078,12 +2068,12 @@ namespace AutoStat
                         {
                             if (Globals.ThisAddIn.mColumnHeaders[i].ToString() == lstExpVariables.Items[j].ToString())
                             {
-                                seasonalPeriod[position] = i - 1; position++;
+                                exogColumns[position] = i - 1; position++;
                             }
                         }
                     }
 
-                    matrixBaseRevForecast = modelKNN.ForecastAhead_scenario(Globals.ThisAddIn.mForecastHorizon, seasonalPeriod, exogenForecast);
+                    matrixBaseRevForecast = modelKNN.ForecastAhead_scenario(Globals.ThisAddIn.mForecastHorizon, exogColumns, exogenForecast);
 
                     break;
             }
@@ -2194,10 +2184,8 @@ namespace AutoStat
 
                 int inputVariablesNROW = Globals.ThisAddIn.mDtForecastVariables.Rows.Count;
                 int inputVariablesNCOL = Globals.ThisAddIn.mDtForecastVariables.Columns.Count - 1;
-                int lag = System.Convert.ToInt32(Globals.ThisAddIn.mVARLag);
+                int lag = Globals.ThisAddIn.mVARLag;
                 string forecastType = Globals.ThisAddIn.mForecastType.ToLower();
-                double alpha = 0.95;
-                string outputRange = Globals.ThisAddIn.mOutputCell;
 
                 Matrix<double> m_x = Globals.ThisAddIn.mMatrix;
 
@@ -2226,7 +2214,7 @@ namespace AutoStat
                         
                         autoStat.VAR_forecast(m_x, lag, Globals.ThisAddIn.mForecastHorizon, ref forecasts,
                            ref fitted, ref unBiasedFitted,
-                           starter, alpha, forecastType.ToLower(), ((Globals.ThisAddIn.mHasSeason) ? Globals.ThisAddIn.mFrequency : 1), Globals.ThisAddIn.mMtInputExog, matrixBaseExogForecast);
+                           starter, Globals.ThisAddIn.ci, forecastType.ToLower(), ((Globals.ThisAddIn.mHasSeason) ? Globals.ThisAddIn.mFrequency : 1), Globals.ThisAddIn.mMtInputExog, matrixBaseExogForecast);
 
 
                         matrixBaseForecast = forecasts;
