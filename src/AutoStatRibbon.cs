@@ -703,7 +703,7 @@ namespace AutoStat
             {
                 case 1:
                     Globals.ThisAddIn.mMtInputExogFcast = null;
-                    Globals.ThisAddIn.mMtInputExogFcast = Globals.ThisAddIn.ForecastExogVariables(Globals.ThisAddIn.mMtInputExog, intPeriods, 1);
+                    Globals.ThisAddIn.mMtInputExogFcast = Globals.ThisAddIn.ForecastExogVariables(Globals.ThisAddIn.mMtInputExog, intPeriods, (int)PAGFArima.arima);
                     if (Globals.ThisAddIn.mDependentVariables.Contains(',') || (!Globals.ThisAddIn.mDependentVariables.Contains(',') && Globals.ThisAddIn.mHasExog))
                     {
                         outputVARModelResults(outsheet, out vstrOutType, out strOutType, out currowpos);
@@ -719,21 +719,21 @@ namespace AutoStat
                     break;
                 case 2:
                     Globals.ThisAddIn.mMtInputExogFcast = null;
-                    Globals.ThisAddIn.mMtInputExogFcast = Globals.ThisAddIn.ForecastExogVariables(Globals.ThisAddIn.mMtInputExog, intPeriods, 2);
+                    Globals.ThisAddIn.mMtInputExogFcast = Globals.ThisAddIn.ForecastExogVariables(Globals.ThisAddIn.mMtInputExog, intPeriods, (int)PAGFArima.ann);
                     modelselected = "Back Propagation Neural Network";
                     outputBPNNResults(outsheet, out vstrOutType, out strOutType, out currowpos);
                     modelforecast = vstrOutType;
                     break;
                 case 3:
                     Globals.ThisAddIn.mMtInputExogFcast = null;
-                    Globals.ThisAddIn.mMtInputExogFcast = Globals.ThisAddIn.ForecastExogVariables(Globals.ThisAddIn.mMtInputExog, intPeriods, 3);
+                    Globals.ThisAddIn.mMtInputExogFcast = Globals.ThisAddIn.ForecastExogVariables(Globals.ThisAddIn.mMtInputExog, intPeriods, (int)PAGFArima.svr);
                     modelselected = "Support Vector Regression";
                     outputSVRResults(outsheet, out vstrOutType, out strOutType, out currowpos);
                     modelforecast = vstrOutType;
                     break;
                 case 4:
                     Globals.ThisAddIn.mMtInputExogFcast = null;
-                    Globals.ThisAddIn.mMtInputExogFcast = Globals.ThisAddIn.ForecastExogVariables(Globals.ThisAddIn.mMtInputExog, intPeriods, 4);
+                    Globals.ThisAddIn.mMtInputExogFcast = Globals.ThisAddIn.ForecastExogVariables(Globals.ThisAddIn.mMtInputExog, intPeriods, (int)PAGFArima.knn);
                     modelselected = "k-Nearest Neighbour";
                     outputKNNResults(outsheet, out vstrOutType, out strOutType, out currowpos);
                     modelforecast = vstrOutType;
