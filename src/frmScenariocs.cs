@@ -889,12 +889,12 @@ namespace AutoStat
                             for (int i = 0; i < cmbFrom.Items.Count; i++)
                             {
                                 if (cmbFrom.Items[i].ToString() == dtScenarios.Rows[j][11].ToString())
-                                    cmbFrom.SelectedIndex = i; ;
+                                    cmbFrom.SelectedIndex = i;
                             }
                             for (int i = 0; i < cmbTo.Items.Count; i++)
                             {
                                 if (cmbTo.Items[i].ToString() == dtScenarios.Rows[j][12].ToString())
-                                    cmbTo.SelectedIndex = i; ;
+                                    cmbTo.SelectedIndex = i;
                             }
                             if (dtScenarios.Rows[j][2].ToString() == "Range")
                             {
@@ -1259,7 +1259,7 @@ namespace AutoStat
                 {
                     if (cmbDependantVar.Text == Globals.ThisAddIn.mColumnHeaders[i].ToString())
                     {
-                        indVar = i - 1; ;
+                        indVar = i - 1;
                     }
                 }
                 double[,] arrOutput = Globals.ThisAddIn.mMtInputForecast.SubMatrix(Globals.ThisAddIn.mMtInputForecast.RowCount - Globals.ThisAddIn.mForecastHorizon,

@@ -109,7 +109,7 @@ namespace AutoStat
                 // The typed cell is stored as given and is resolved against the sheet that was
                 // active when the dialog opened, not against a sheet chosen later.
                 Globals.ThisAddIn.mOutputCell = txtOutCell.Text;
-                Globals.ThisAddIn.mOutputSheet = Globals.ThisAddIn.Application.ActiveSheet; ;
+                Globals.ThisAddIn.mOutputSheet = Globals.ThisAddIn.Application.ActiveSheet;
                 try
                 {
                     Globals.ThisAddIn.mOutputRange = (Excel.Range)this.activeSheet.get_Range(txtOutCell.Text.Trim(), Type.Missing);
